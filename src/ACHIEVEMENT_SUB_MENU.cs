@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+
+enum ACHIEVEMENT_SUB_MENU  {
+	Stats,Achievement
+}
+
+/// <summary>
+/// General callback that can be raised with or without a message.
+/// </summary>
+public interface BasicListener {
+
+	void notify();
+
+	void notify (string  message);
+}

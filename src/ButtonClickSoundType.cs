@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Which sound a button plays when clicked.
+/// </summary>
+public enum ButtonClickSoundType {
+	TAP_CLICK, MONEY
+}

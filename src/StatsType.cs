@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Player stats shown during play.
+/// </summary>
+public enum StatsType  {
+	LIFE, GOLD, SCORE, KILLED_ZOMBIES
+}
