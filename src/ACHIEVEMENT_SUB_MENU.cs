@@ -2,10 +2,6 @@ using UnityEngine;
 
 
 
-enum ACHIEVEMENT_SUB_MENU  {
-	Stats,Achievement
-}
-
 /// <summary>
 /// General callback that can be raised with or without a message.
 /// </summary>

@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.Multiplayer;
 using GooglePlayGames.BasicApi.SavedGame;
-using GooglePlayGames.OurUtils;
 /// <summary>
 /// Lazily created singleton holding no state of its own; every call re-reads unlock records through
 /// GoogleAchievement.GoogleAchievementUnlock.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using GAMESETTINGS;
 /// <summary>
 /// Lazily created singleton so the last-reported cache below survives between calls.
 /// </summary>

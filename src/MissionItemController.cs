@@ -255,7 +255,7 @@ public class MissionItemController : MonoBehaviour, GameDialogListener {
     public void onClick(GameDialog who, GameDialogButton clicked, int operationReturn)
     {
         // Confirmation opens the store; any other button loads the mission as it is.
-        if (clicked == GameDialogButton.CONFIRMATION)
+        if (clicked == GameDialogButton.BUTTON_1)
         {
             who.close();
             makeStoreMission();

@@ -1,6 +1,5 @@
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.Nearby;
 using GooglePlayGames.BasicApi.SavedGame;
 using System;
 using UnityEngine;

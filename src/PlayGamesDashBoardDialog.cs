@@ -71,7 +71,7 @@ public class PlayGamesDashBoardDialog : MonoBehaviour, GameDialogListener {
     public void onClick(GameDialog who, GameDialogButton clicked, int operationReturn)
     {
         // LEFT is treated as the confirm button; the save goes to local data only after sign-out.
-        if (clicked == GameDialogButton.LEFT)
+        if (clicked == GameDialogButton.BUTTON_1)
         {
             PlayGamesAccess.getInstance().signOUT();
             SGBD.saveDataNoAffectCloud();

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using GooglePlayGames;
-using GooglePlayGames.BasicApi.Multiplayer;
 using GooglePlayGames.BasicApi;
 using System.Collections.Generic;
 
@@ -63,7 +62,7 @@ public class PlayGamesInitializer : MonoBehaviour, GameDialogListener {
 
 
     public void onClick( GameDialog who, GameDialogButton clicked, int operationReturn){
-		if(clicked == GameDialogButton.LEFT)
+		if(clicked == GameDialogButton.BUTTON_1)
 		{
 			who.close();
 			PlayGamesAccess.getInstance().authenticate();

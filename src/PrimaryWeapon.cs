@@ -146,13 +146,13 @@ public class PrimaryWeapon : MonoBehaviour, WeaponAction {
     bool changeToSoundShot = true;
 
 	void Start () {
-		float shotDelay;
-		int bulletCartridge;
-		int bulletReserve;
+		float shotDelay = 0;
+		int bulletCartridge = 0;
+		int bulletReserve = 0;
 
 		// The out value named bulletReserve is added to shots per minute below, not to the reserve
 		// ammo.
-		UPGRADE_BONUS.calculateBonusUpgrade (weaponName, data.getUpgrades (), out shotDelay, out bulletCartridge, out bulletReserve);
+		UPGRADE_BONUS.calculateBonusUpgrade (weaponName, data.getUpgrades (), ref shotDelay, ref bulletCartridge, ref bulletReserve);
 		BulletList.listBulletReference.addUpgradeBullet (bala.tag, shotDelay);
 
 		quantidadeBalasCartucho = UPGRADE_BONUS.getCartridgeWeapon (weaponName) + bulletCartridge;

@@ -84,14 +84,14 @@ public class SceneLoadFunctions : MonoBehaviour, GameDialogListener {
 	/// </summary>
 	public void onClick(GameDialog who, GameDialogButton clicked, int operationReturn){
 		if (who.whoIAM () == DIALOG_TYPE.Confirmation) {
-			if (clicked == GameDialogButton.POSITIVE) {
+			if (clicked == GameDialogButton.BUTTON_1) {
 				background.playFadeOut ();
 				DIALOG_BOX.SHOW_LOADING_DIALOG (indexScene);
 			}
 			existDialog = false;
 			who.close ();
 		}else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-			if (clicked == GameDialogButton.POSITIVE) {
+			if (clicked == GameDialogButton.BUTTON_1) {
 				Application.Quit(); //APENAS FECHA O JOGO
 			}
 			existDialog = false; //LIBERA PARA CARREGAR A PROXIMA CENA

@@ -136,7 +136,7 @@ public class StoreMenuController : MonoBehaviour, GameDialogListener {
     {
         // Only confirming with OK resets or acts on the return target; any other button just goes
         // to the default dialog handling.
-        if (who.whoIAM() == DIALOG_TYPE.Confirmation && clicked == GameDialogButton.BUTTON_OK)
+        if (who.whoIAM() == DIALOG_TYPE.Confirmation && clicked == GameDialogButton.BUTTON_1)
         {
             if(TP_RETURN == TypeStoreReturn.LOADING_MISSION)
             {

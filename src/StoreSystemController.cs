@@ -45,7 +45,7 @@ public class StoreSystemController : MonoBehaviour, InternetTestServiceListener 
 
 	private StoreFormat.StoreFormatMenu menuFormatation;
 	private StoreCategoryController categoryController;
-	private StoreConnection storeConn = StoreConnection.UNDEFINED;
+	private StoreConnection storeConn = StoreConnection.NOT_VERIFIED_YET;
 	
 	public StoreConnection getStoreConnection()
 	{
@@ -196,7 +196,7 @@ public class StoreSystemController : MonoBehaviour, InternetTestServiceListener 
 		}//fim if
 		
 		string value1 = " ", value2 = " ", value3 = " ";
-		menuFormatation.get3DTexts (out value1, out value2, out value3);
+		menuFormatation.get3DTexts (ref value1, ref value2, ref value3);
 		
 		if (value1 != StoreFormat.StoreFormatMenu.DEACTIVATE_TEXT) {
 			this.setEnabledText(topLeftText, true);
@@ -221,8 +221,8 @@ public class StoreSystemController : MonoBehaviour, InternetTestServiceListener 
 		
 		
 		string value4 = " ", value5 = " ", value6 = " ", value7 = " ", value8 = " ", value9 = " ";
-		menuFormatation.getInfoTexts (out value4, out value5, out value6,
-		                              out value7, out value8, out value9);
+		menuFormatation.getInfoTexts (ref value4, ref value5, ref value6,
+		                              ref value7, ref value8, ref value9);
 		bool if1, if2, if3, if4, if5, if6;
 		// Each flag records whether the matching info slot has text; the pattern chooses the
 		// layout.

@@ -66,7 +66,7 @@ public class TutorialGuideAction : GameDialogListener {
 
     public virtual void onClick(GameDialog who, GameDialogButton clicked, int operationReturn)
     {
-        if (clicked == GameDialogButton.LEFT)
+        if (clicked == GameDialogButton.BUTTON_1)
         {
 
             who.close();

@@ -25,7 +25,7 @@ public class TutorialGuideActionAgain : TutorialGuideAction, GameDialogListener 
 
 	
 	public override void onClick( GameDialog who, GameDialogButton clicked, int operationReturn){
-		if(clicked == GameDialogButton.LEFT)
+		if(clicked == GameDialogButton.BUTTON_1)
 		{
 
 			who.close();

@@ -28,8 +28,8 @@ public static class  TypeRelation
 
         foreach (Type t in allTypes)
         {
-            // For a subclass inside a namespace, every class in that namespace is added, with
-            // duplicates when several subclasses share it.
+            // For a subclass inside a namespace, every class in that namespace but the static ones
+            // (the serializer refuses those) is added, with duplicates when several subclasses share it.
             if (t.IsClass && t.IsSubclassOf(typeof(SerializeMetadata)))
             {
                 //Verifica se possui um nameSpace, se tiver busca preencher tudo com o nameSpace;
@@ -39,7 +39,7 @@ public static class  TypeRelation
                     //Busca as classes que correspondem ao nameSpace procurado.
                     foreach (Type t2 in allTypes)
                     {
-                        if (t2.IsClass && t2.Namespace != null && t2.Namespace.Equals(nameSpace))
+                        if (t2.IsClass && !(t2.IsAbstract && t2.IsSealed) && t2.Namespace != null && t2.Namespace.Equals(nameSpace))
                         {
                             listTypes.Add(t2);
                         }

@@ -73,11 +73,11 @@ public class WhiteWeapon : MonoBehaviour, WeaponAction {
 	/// The out value named bulletReserve increases swings per minute, as it does for firearms.
 	/// </summary>
 	void Start () {
-		float shotDelay;
-		int bulletCartridge;
-		int bulletReserve;
+		float shotDelay = 0;
+		int bulletCartridge = 0;
+		int bulletReserve = 0;
 
-		UPGRADE_BONUS.calculateBonusUpgrade (weaponName, data.getUpgrades (), out shotDelay, out bulletCartridge, out bulletReserve);
+		UPGRADE_BONUS.calculateBonusUpgrade (weaponName, data.getUpgrades (), ref shotDelay, ref bulletCartridge, ref bulletReserve);
 		BulletList.listBulletReference.addUpgradeWhite (tag, shotDelay);
 
 		disparosPorMinuto = disparosPorMinuto + bulletReserve;

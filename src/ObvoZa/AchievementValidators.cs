@@ -124,7 +124,7 @@ namespace ObvoZa
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
 			// The value passed goes to zero or below once the kill count reaches the threshold,
 			// for example 1 - 3 = -2. How it is displayed is decided by defaultTextValue.
-			return term + " " + AchievementController.defaultTextValue(1 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(1 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		/// <summary>
@@ -176,7 +176,7 @@ namespace ObvoZa
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
 			// With 20 kills this passes 30. With 60 kills it passes -10.
-			return term + " " + AchievementController.defaultTextValue(50 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(50 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		/// <summary>
@@ -226,7 +226,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(200 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(200 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -274,7 +274,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(500 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(500 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -322,7 +322,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(1500 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(1500 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -370,7 +370,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(4000 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(4000 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -418,7 +418,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(10000 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(10000 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -466,7 +466,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(25000 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(25000 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -514,7 +514,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(50000 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(50000 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -562,7 +562,7 @@ namespace ObvoZa
 		{
 			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
-			return term + " " + AchievementController.defaultTextValue(100000 - profile.countDeadZoobies) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(100000 - profile.countDeadZoobies) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)
@@ -610,7 +610,7 @@ namespace ObvoZa
 			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Coins);
 			// With 10 coins this passes 15. Once the count is past 25 the value goes negative, for
 			// example 25 - 30 = -5.
-			return term + " " + AchievementController.defaultTextValue(25 - profile.countGoldCoins) + " " + term2;
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(25 - profile.countGoldCoins) + " " + term2;
 		}
 
 		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, AchievementContainer container)

@@ -41,7 +41,7 @@ namespace StoreManager{
 				
 				// Only an equipable record keeps Buy; every other state hides Buy and shows the
 				// purchased tag.
-				if(purchased.state == Billing.ProductState.EQUIPABLE){
+				if(purchased.state == UserPurchaseState.CONSUMED){
 					format.setLeftButton(StoreFormatMenu.ButtonsType.Buy);
 				}else{
 					format.setLeftButton(StoreFormatMenu.ButtonsType.None);

@@ -65,7 +65,7 @@ namespace StoreManager {
 			// Each dialog branch closes only its own dialog. The save at the end runs for every
 			// dialog, cancelled ones included.
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation) {
-				if(clicked == GameDialogButton.Ok) {
+				if(clicked == GameDialogButton.BUTTON_1) {
 					bool isItBought = StoreBuySystem.getInstance().buyWeapon(wpn, wType, UserProfilerLoader.instance.getUserProfile());
 					// The price and the result let the gold prompt appear only after a failed
 					// purchase. Rebuilding afterwards makes the screen show the new owned state.
@@ -89,7 +89,7 @@ namespace StoreManager {
 					who.close();
 				} 
 			} else if(who.whoIAM() == DIALOG_TYPE.More_Gold) {
-				if(clicked == GameDialogButton.Ok) {
+				if(clicked == GameDialogButton.BUTTON_1) {
 					this.goToBuyGold();
 				}
 				who.close();

@@ -93,7 +93,7 @@ namespace StoreManager
 		{	
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if(clicked == GameDialogButton.A)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					StoreWeaponInformation info = UpgradeCategoryController.instance.getWeaponInfo();
 					GALRORAProfile.UserProfile profile = UserProfilerLoader.instance.getUserProfile();
@@ -112,7 +112,7 @@ namespace StoreManager
 			
 			else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if(clicked == GameDialogButton.A)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					goToBuyGold();
 				}

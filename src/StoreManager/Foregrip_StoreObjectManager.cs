@@ -1,7 +1,6 @@
 using UnityEngine;
 using Fenvario;
 using GALRORAProfile;
-using Assets.Scripts.ConstantsSystems;
 namespace StoreManager{
 	/// <summary>
 	/// Foregrip store page; unlike tier V it has no lock and always shows its stats.
@@ -81,7 +80,7 @@ namespace StoreManager{
 		public override void onClick(GameDialog who, GameDialogButton clicked,int operationReturn){
 			
 			if (who.whoIAM () == DIALOG_TYPE.Confirmation) {
-				if (clicked == GameDialogButton.Left) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					StoreWeaponInformation info=UpgradeCategoryController.instance.getWeaponInfo ();
 					
 					UserProfile profile=UserProfilerLoader.instance.getUserProfile ();
@@ -98,7 +97,7 @@ namespace StoreManager{
 					
 				}
 			}else if (who.whoIAM()==DIALOG_TYPE.More_Gold){
-				if (clicked==GameDialogButton.Left){
+				if (clicked==GameDialogButton.BUTTON_1){
 					goToBuyGold();
 				}
 				// Closed here and again below for the More_Gold case.

@@ -51,7 +51,7 @@ namespace StoreManager
 
 				// Buy is offered only while the state is NotBought; any other state swaps it for
 				// the purchased tag.
-				if(purchased.state==GALRORAProfile.UserPurchase.Type.NotBought){
+				if(purchased.state==GALRORAProfile.UserPurchaseState.CONSUMED){
 
 					format.setLeftButton(StoreFormat.StoreFormatMenu.ButtonsType.Buy);
 

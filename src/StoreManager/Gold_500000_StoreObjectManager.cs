@@ -44,7 +44,7 @@ namespace StoreManager{
 				
 				// An equipable record means the pack can be bought again; any other state hides
 				// Buy and shows the purchased tag.
-				if(purchased.state == Billing.ProductState.EQUIPABLE){
+				if(purchased.state == UserPurchaseState.CONSUMED){
 					format.setLeftButton(StoreFormatMenu.ButtonsType.Buy);
 				}else{
 					format.setLeftButton(StoreFormatMenu.ButtonsType.None);

@@ -42,7 +42,7 @@ namespace StoreManager{
 				
 				// A state other than EQUIPABLE counts as owned: Buy is hidden and the purchased
 				// tag turns on.
-				if(purchased.state == Billing.ProductState.EQUIPABLE){
+				if(purchased.state == UserPurchaseState.CONSUMED){
 					format.setLeftButton(StoreFormatMenu.ButtonsType.Buy);
 				}else{
 					format.setLeftButton(StoreFormatMenu.ButtonsType.None);

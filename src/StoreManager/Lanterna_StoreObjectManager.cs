@@ -1,7 +1,6 @@
 using UnityEngine;
 using Fenvario;
 using GALRORAProfile;
-using Assets.Scripts.ConstantsSystems;
 namespace StoreManager{
 	/// <summary>
 	/// Flashlight store page; it shows no damage or RPM figures, only the feature text.
@@ -70,7 +69,7 @@ namespace StoreManager{
 		public override void onClick(GameDialog who, GameDialogButton clicked,int operationReturn){
 			
 			if (who.whoIAM () == DIALOG_TYPE.Confirmation) {
-				if (clicked == GameDialogButton.Left) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					StoreWeaponInformation info=UpgradeCategoryController.instance.getWeaponInfo ();
 					
 					UserProfile profile=UserProfilerLoader.instance.getUserProfile ();
@@ -85,7 +84,7 @@ namespace StoreManager{
 					
 				}
 			}else if (who.whoIAM()==DIALOG_TYPE.More_Gold){
-				if (clicked==GameDialogButton.Left){
+				if (clicked==GameDialogButton.BUTTON_1){
 					goToBuyGold();
 				}
 				// Closed here and again after the branch.

@@ -41,7 +41,7 @@ namespace StoreManager{
 				
 				// A non-equipable record counts as owned: Buy is hidden and the purchased tag is
 				// shown.
-				if(purchased.state == Billing.ProductState.EQUIPABLE){
+				if(purchased.state == UserPurchaseState.CONSUMED){
 					format.setLeftButton(StoreFormatMenu.ButtonsType.Buy);
 				}else{
 					format.setLeftButton(StoreFormatMenu.ButtonsType.None);

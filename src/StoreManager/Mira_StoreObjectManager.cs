@@ -1,7 +1,6 @@
 using UnityEngine;
 using Fenvario;
 using GALRORAProfile;
-using Assets.Scripts.ConstantsSystems;
 namespace StoreManager{
 	/// <summary>
 	/// Sight store page with damage and RPM gains and a projected damage line.
@@ -79,7 +78,7 @@ namespace StoreManager{
 		public override void onClick(GameDialog who, GameDialogButton clicked,int operationReturn){
 			
 			if (who.whoIAM () == DIALOG_TYPE.Confirmation) {
-				if (clicked == GameDialogButton.Left) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					StoreWeaponInformation info=UpgradeCategoryController.instance.getWeaponInfo ();
 					
 					UserProfile profile=UserProfilerLoader.instance.getUserProfile ();
@@ -95,7 +94,7 @@ namespace StoreManager{
 					
 				}
 			}else if (who.whoIAM()==DIALOG_TYPE.More_Gold){
-				if (clicked==GameDialogButton.Left){
+				if (clicked==GameDialogButton.BUTTON_1){
 					goToBuyGold();
 				}
 				// Closed here and once more below.

@@ -41,7 +41,7 @@ namespace StoreManager{
 				
 				// An equipable record keeps Buy; any other state hides it and shows the purchased
 				// tag.
-				if(purchased.state == Billing.ProductState.EQUIPABLE){
+				if(purchased.state == UserPurchaseState.CONSUMED){
 					format.setLeftButton(StoreFormatMenu.ButtonsType.Buy);
 				}else{
 					format.setLeftButton(StoreFormatMenu.ButtonsType.None);

@@ -95,7 +95,7 @@ namespace StoreManager
 			// failed buy, can send the player to buy gold.
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if(clicked == GameDialogButton.A)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					StoreWeaponInformation info = UpgradeCategoryController.instance.getWeaponInfo();
 					GALRORAProfile.UserProfile profile = UserProfilerLoader.instance.getUserProfile();
@@ -116,7 +116,7 @@ namespace StoreManager
 			}
 			else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if(clicked == GameDialogButton.A)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					goToBuyGold();
 				}

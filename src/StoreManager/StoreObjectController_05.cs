@@ -3,10 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-using StoreManager.QuestManager;
 using GALRORAProfile;
 using StoreFormat;
-using StoreManager.UI;
 
 namespace StoreManager
 {
@@ -184,7 +182,7 @@ namespace StoreManager
 			string searchName = ITEM_STORE_INFO.GET_ACTION_ITEM_NAME (StoreObjectController.ObjectType.Bolsa_Pequena);
 			string count = StoreFormatMenu.DEACTIVATE_TEXT;
 			if (items.ContainsKey (searchName)) {
-				count = StoreManager.UtilsClass.formatTime ((int) items [searchName].duration);
+				count = UtilsClass.formatTime ((int) items [searchName].duration);
 			}
 			return count;
 		}
@@ -334,7 +332,7 @@ namespace StoreManager
 			string searchName = ITEM_STORE_INFO.GET_ACTION_ITEM_NAME (StoreObjectController.ObjectType.Bolsa_Grande);
 			string count = StoreFormatMenu.DEACTIVATE_TEXT;
 			if (items.ContainsKey (searchName)) {
-				count = StoreManager.UtilsClass.formatTime ((int)items [searchName].duration);
+				count = UtilsClass.formatTime ((int)items [searchName].duration);
 			}
 			return count;
 		}
@@ -474,7 +472,7 @@ namespace StoreManager
 			string searchName = ITEM_STORE_INFO.GET_ACTION_ITEM_NAME (StoreObjectController.ObjectType.Maquina_Moeda);
 			string count = StoreFormatMenu.DEACTIVATE_TEXT;
 			if (items.ContainsKey (searchName)) {
-				count = StoreManager.UtilsClass.formatTime ((int) items [searchName].duration);
+				count = UtilsClass.formatTime ((int) items [searchName].duration);
 			}
 			return count;
 		}
@@ -622,7 +620,7 @@ namespace StoreManager
 			string searchName = ITEM_STORE_INFO.GET_ACTION_ITEM_NAME (StoreObjectController.ObjectType.Colete_Simples);
 			string count = StoreFormatMenu.DEACTIVATE_TEXT;
 			if (items.ContainsKey (searchName)) {
-				count = StoreManager.UtilsClass.formatTime ((int) items [searchName].duration);
+				count = UtilsClass.formatTime ((int) items [searchName].duration);
 			}
 			return count;
 		}
@@ -770,7 +768,7 @@ namespace StoreManager
 			string searchName = ITEM_STORE_INFO.GET_ACTION_ITEM_NAME (StoreObjectController.ObjectType.Colete_Robusto);
 			string count = StoreFormatMenu.DEACTIVATE_TEXT;
 			if (items.ContainsKey (searchName)) {
-				count = StoreManager.UtilsClass.formatTime ((int) items [searchName].duration);
+				count = UtilsClass.formatTime ((int) items [searchName].duration);
 			}
 			return count;
 		}

@@ -1,8 +1,5 @@
 using UnityEngine;
-using GalroraInventory;
 using System;
-using ItemSpace;
-using GalroraTranslator;
 using System.Collections.Generic;
 using GALRORAProfile;
 

@@ -1,11 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using GALRORAProfile;
-using Locales;
-using PositionTracing;
-using FilterChecking;
-using RoomTracking;
-using StoreManager.StoreFormat;
+using StoreFormat;
 
 namespace StoreManager
 {
@@ -75,7 +71,7 @@ namespace StoreManager
 				}else
 					who.close ();
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.More_Gold)
+				if (clicked == GameDialogButton.BUTTON_1)
 					goToBuyGold ();
 				who.close ();
 			}
@@ -231,7 +227,7 @@ namespace StoreManager
 				}else
 					who.close ();
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.More_Gold)
+				if (clicked == GameDialogButton.BUTTON_1)
 					goToBuyGold ();
 				who.close ();
 			}
@@ -359,7 +355,7 @@ namespace StoreManager
 				}else
 					who.close ();
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.More_Gold)
+				if (clicked == GameDialogButton.BUTTON_1)
 					goToBuyGold ();
 				who.close ();
 			}
@@ -487,7 +483,7 @@ namespace StoreManager
 				}else
 					who.close ();
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.More_Gold)
+				if (clicked == GameDialogButton.BUTTON_1)
 					goToBuyGold ();
 				who.close ();
 			}
@@ -615,7 +611,7 @@ namespace StoreManager
 				}else
 					who.close ();
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.More_Gold)
+				if (clicked == GameDialogButton.BUTTON_1)
 					goToBuyGold ();
 				who.close ();
 			}

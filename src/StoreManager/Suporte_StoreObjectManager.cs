@@ -1,7 +1,6 @@
 using UnityEngine;
 using Fenvario;
 using GALRORAProfile;
-using Assets.Scripts.ConstantsSystems;
 namespace StoreManager{
 	/// <summary>
 	/// Bipod store page showing damage and RPM gains.
@@ -80,7 +79,7 @@ namespace StoreManager{
 		public override void onClick(GameDialog who, GameDialogButton clicked,int operationReturn){
 			
 			if (who.whoIAM () == DIALOG_TYPE.Confirmation) {
-				if (clicked == GameDialogButton.Left) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					StoreWeaponInformation info=UpgradeCategoryController.instance.getWeaponInfo ();
 					
 					UserProfile profile=UserProfilerLoader.instance.getUserProfile ();
@@ -96,7 +95,7 @@ namespace StoreManager{
 					
 				}
 			}else if (who.whoIAM()==DIALOG_TYPE.More_Gold){
-				if (clicked==GameDialogButton.Left){
+				if (clicked==GameDialogButton.BUTTON_1){
 					goToBuyGold();
 				}
 				// This dialog is closed here and again below.

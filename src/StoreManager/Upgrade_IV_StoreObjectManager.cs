@@ -93,7 +93,7 @@ namespace StoreManager{
 
     public override void onClick(GameDialog who, GameDialogButton clicked, int operationReturn){
       if(who.whoIAM() == DIALOG_TYPE.Confirmation){
-        if(clicked == GameDialogButton.Left){
+        if(clicked == GameDialogButton.BUTTON_1){
           //save
           StoreWeaponInformation info = UpgradeCategoryController.instance.getWeaponInfo();
           UserProfile profile = UserProfilerLoader.instance.getUserProfile();
@@ -110,7 +110,7 @@ namespace StoreManager{
         }
       }else if(who.whoIAM() == DIALOG_TYPE.More_Gold){
 
-        if(clicked == GameDialogButton.Left){
+        if(clicked == GameDialogButton.BUTTON_1){
           this.goToBuyGold();
         }
         who.close();

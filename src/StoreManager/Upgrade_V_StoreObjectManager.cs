@@ -1,7 +1,6 @@
 using UnityEngine;
 using Fenvario;
 using GALRORAProfile;
-using Assets.Scripts.ConstantsSystems;
 namespace StoreManager{
 	/// <summary>
 	/// Store page for the fifth upgrade tier of the weapon currently selected in
@@ -102,7 +101,7 @@ namespace StoreManager{
 		public override void onClick(GameDialog who, GameDialogButton clicked,int operationReturn){
 			
 			if (who.whoIAM () == DIALOG_TYPE.Confirmation) {
-				if (clicked == GameDialogButton.Left) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					StoreWeaponInformation info=UpgradeCategoryController.instance.getWeaponInfo ();
 					
 					UserProfile profile=UserProfilerLoader.instance.getUserProfile ();
@@ -121,7 +120,7 @@ namespace StoreManager{
 
 				}
 			}else if (who.whoIAM()==DIALOG_TYPE.More_Gold){
-				if (clicked==GameDialogButton.Left){
+				if (clicked==GameDialogButton.BUTTON_1){
 					goToBuyGold();
 				}
 				// This dialog is closed again a few lines below, so close must tolerate a second

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using StoreFormat;
+using GALRORAProfile;
 
 namespace StoreManager
 {

@@ -1,0 +1,7 @@
+namespace Config
+{
+    public enum SHADOW_QUALITY
+    {
+        Disable, Low, Medium, High
+    }
+}

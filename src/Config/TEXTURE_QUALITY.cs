@@ -1,0 +1,7 @@
+namespace Config
+{
+    public enum TEXTURE_QUALITY
+    {
+        Low, Medium, High
+    }
+}

@@ -1,0 +1,7 @@
+namespace GALRORAProfile
+{
+	public enum UserPurchaseState
+	{
+		PURCHASED, CONSUMED
+	}
+}

@@ -1,0 +1,7 @@
+namespace MissionProperties
+{
+	public enum GameMapType
+	{
+		Ingriville, Big_Rocke
+	}
+}

@@ -1,0 +1,7 @@
+namespace MissionProperties
+{
+	public enum GameModeType
+	{
+		History, Defensive
+	}
+}

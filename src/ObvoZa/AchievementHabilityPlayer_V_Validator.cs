@@ -1,0 +1,54 @@
+using UnityEngine;
+
+namespace ObvoZa
+{
+	// Skilled Player tier V: at most 4 bullets per zombie, over at least 4000 kills (with no kills the figure is 0 and proves nothing).
+	public class AchievementHabilityPlayer_V_Validator : AchievementValidateBase
+	{
+		public AchievementHabilityPlayer_V_Validator()
+		{
+			rewardGold = 4200f;
+			rewardScore = 4600f;
+		}
+
+		public override string getAchievementName()
+		{
+			return TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Achievement_Hability_Player) + " V";
+		}
+
+		public override string getRequirements()
+		{
+			string kill = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Kill);
+			string zombies = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
+			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Has_An);
+			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.BZ_Config);
+			return kill + " 4000 " + zombies + ", " + term + " 4 " + term2;
+		}
+
+		public override string getMissingRequirements(GALRORAProfile.UserProfile profile, ObvoZaPersist.AchievementContainer container)
+		{
+			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
+			if (profile.countDeadZoobies < 4000)
+			{
+				string zombies = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Zombies);
+				return term + " " + ObvoZaPersist.AchievementController.defaultTextValue(4000 - profile.countDeadZoobies) + " " + zombies;
+			}
+			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.BZ_Config);
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValueNoRound(profile.getBulletsPerZombies() - 4f) + " " + term2;
+		}
+
+		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, ObvoZaPersist.AchievementContainer container)
+		{
+			// Share of the kills done times how close the aim is to the goal (1 once it is met).
+			float killsPart = Mathf.Min((float)profile.countDeadZoobies / 4000f, 1f);
+			float bpz = profile.getBulletsPerZombies();
+			float aimPart = bpz <= 4f ? 1f : 4f / bpz;
+			return killsPart * aimPart;
+		}
+
+		public override bool doValidate(GALRORAProfile.UserProfile profile, SceneStats stats, ObvoZaPersist.AchievementContainer container)
+		{
+			return profile.countDeadZoobies >= 4000 && profile.getBulletsPerZombies() <= 4f;
+		}
+	}
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+namespace ObvoZa
+{
+	// Magnate tier I: the lifetime gold (spending does not lower it) reaches 10000.
+	public class AchievementMagnate_I_Validator : AchievementValidateBase
+	{
+		public AchievementMagnate_I_Validator()
+		{
+			rewardGold = 700f;
+			rewardScore = 900f;
+		}
+
+		public override string getAchievementName()
+		{
+			return TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Achievement_Magnate) + " I";
+		}
+
+		public override string getRequirements()
+		{
+			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Get);
+			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Of_Gold);
+			return term + " 10000 " + term2;
+		}
+
+		public override string getMissingRequirements(GALRORAProfile.UserProfile profile, ObvoZaPersist.AchievementContainer container)
+		{
+			string term = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Missing);
+			string term2 = TranslatorFactory.getTranslater().getTerm(TRANSLATABLE_TERMS.Of_Gold);
+			long missing = 10000L - profile.getAccumulatedGold();
+			return term + " " + ObvoZaPersist.AchievementController.defaultTextValue((int) (missing < 0 ? 0 : missing)) + " " + term2;
+		}
+
+		public override float getPercentageAchievement(GALRORAProfile.UserProfile profile, ObvoZaPersist.AchievementContainer container)
+		{
+			return (float)profile.getAccumulatedGold() / 10000f;
+		}
+
+		public override bool doValidate(GALRORAProfile.UserProfile profile, SceneStats stats, ObvoZaPersist.AchievementContainer container)
+		{
+			return profile.getAccumulatedGold() >= 10000L;
+		}
+	}
+}

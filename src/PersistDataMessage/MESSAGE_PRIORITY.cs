@@ -1,0 +1,5 @@
+namespace PersistDataMessage {
+	public enum MESSAGE_PRIORITY {
+		NORMAL, HIGH
+	}
+}

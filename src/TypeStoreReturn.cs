@@ -1,0 +1,3 @@
+public enum TypeStoreReturn {
+	MAIN_MENU, SELECT_MISSION, LOADING_MISSION
+}

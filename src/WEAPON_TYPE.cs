@@ -1,0 +1,3 @@
+public enum WEAPON_TYPE {
+	Primary, Secundary, White
+}

@@ -1,0 +1,3 @@
+public enum WHO_CALLED {
+	SPLASH, MAIN_MENU
+}
