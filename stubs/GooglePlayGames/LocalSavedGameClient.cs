@@ -19,8 +19,8 @@ namespace GooglePlayGames
         internal LocalSavedGameClient(PlayGamesPlatform platform) { this.platform = platform; }
 
         // Test hook: writes a second, different copy of the saved game, as another device would have
-        // committed it; the next open of that file reports a conflict (original = this device's copy,
-        // unmerged = this one). Nothing in the game calls it.
+        // committed it; the next open of that file reports a conflict (original = this copy, as on the
+        // server; unmerged = this device's copy). Nothing in the game calls it.
         public static void TestPrepareConflictingCloudCopy(string filename, byte[] data, TimeSpan totalTimePlayed)
         {
             Write(filename, true, data, "", totalTimePlayed);
@@ -48,10 +48,10 @@ namespace GooglePlayGames
                     completedCallback(SavedGameRequestStatus.Success, Opened(filename));
                     return;
                 }
-                Metadata original = Load(filename, false);
-                Resolver resolver = new Resolver { filename = filename, original = original, unmerged = cloud, completed = completedCallback };
-                conflictCallback(resolver, original, prefetchDataOnConflict ? ReadData(filename, false) : null,
-                    cloud, prefetchDataOnConflict ? ReadData(filename, true) : null);
+                Metadata device = Load(filename, false);
+                Resolver resolver = new Resolver { filename = filename, original = cloud, unmerged = device, completed = completedCallback };
+                conflictCallback(resolver, cloud, prefetchDataOnConflict ? ReadData(filename, true) : null,
+                    device, prefetchDataOnConflict ? ReadData(filename, false) : null);
             });
         }
 
@@ -179,7 +179,7 @@ namespace GooglePlayGames
                     return;
                 }
                 resolved = true;
-                if (chosenMetadata == unmerged) Promote(filename);
+                if (chosenMetadata == original) Promote(filename);
                 else
                 {
                     File.Delete(BasePath(filename, true) + ".bin");

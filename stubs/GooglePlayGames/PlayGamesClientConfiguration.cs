@@ -31,7 +31,3 @@ namespace GooglePlayGames.BasicApi
         }
     }
 }
-
-// Namespaces the game's scripts import without using their types.
-namespace GooglePlayGames.BasicApi.Multiplayer { }
-namespace GooglePlayGames.BasicApi.Nearby { }
