@@ -45,9 +45,9 @@ public static class MessageSystemService
             }
             catch
             {
-                // Counting falls back to an empty in-memory list without saving it, so the stored
-                // data is not overwritten by a read.
-                MessageSystemService.data = new MessageListData();
+                // Nothing stored counts as none. No list is cached, so the next load finds the one
+                // saved first (by the inbox or addMessage) instead of a copy of its own.
+                return 0;
             }
         }
 

@@ -37,7 +37,8 @@ namespace Config
 
         //Metodos estaticos
         public static ConfigurationData RECOVERY_DATA() {
-            ConfigurationData data = (ConfigurationData)SGBD.readObject<ConfigurationData>(CATEGORY_KEYS.Config, DataBaseKeys.SETTING_NAME_KEY);
+            // A copy: the container keeps its own, so unsaved edits to what is returned stay out of it.
+            ConfigurationData data = (ConfigurationData)SGBD.readObject<ConfigurationData>(CATEGORY_KEYS.Config, DataBaseKeys.SETTING_NAME_KEY)?.MemberwiseClone();
 
             // With no saved settings, the defaults are built from the device language. They are
             // not written until SAVE_DATA is called.
@@ -52,8 +53,9 @@ namespace Config
         public static void SAVE_DATA(ConfigurationData data)
         {
             // The settings are written locally only. saveDataNoAffectCloud keeps them out of cloud
-            // saves.
-            SGBD.writeObject(data, CATEGORY_KEYS.Config, DataBaseKeys.SETTING_NAME_KEY, false);
+            // saves. A copy replaces the stored one.
+            SGBD.deleteKey(CATEGORY_KEYS.Config, DataBaseKeys.SETTING_NAME_KEY);
+            SGBD.writeObject((ConfigurationData)data.MemberwiseClone(), CATEGORY_KEYS.Config, DataBaseKeys.SETTING_NAME_KEY, false);
             SGBD.saveDataNoAffectCloud();
         }
 
