@@ -122,9 +122,9 @@ public class LoadingMissionManager : MonoBehaviour {
                 }
             }
 
-            // With activation held, progress stops at 0.9; the extra 11.11 percent scales that to
-            // 100, e.g. 0.9 gives 90 + 10 = 100, and the clamp covers float rounding.
-            int s = (int)(asyncLoadMission.progress * 100 + 11.11f * asyncLoadMission.progress);
+            // With activation held, progress stops at 0.9; the extra 11.12 percent scales that to
+            // 100, e.g. 0.9 gives 90 + 10.008, and the clamp takes off the overshoot.
+            int s = (int)(asyncLoadMission.progress * 100 + 11.12f * asyncLoadMission.progress);
             if (s > 100)
                 s = 100;
             loadPercentual.text = s.ToString("0") + "%";

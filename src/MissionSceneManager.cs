@@ -471,9 +471,8 @@ public class MissionSceneManager : MonoBehaviour{
                     actualSelecter = MISSION_SCENE_STATE.SelectMission;
                     break;
                 case MISSION_SCENE_STATE.SelectMission:
-                    // There is no next from the mission list. Yet the lock taken by
-                    // canMakeAnyAction is never released here, so back and the store stop
-                    // responding until something calls unlockAction.
+                    // There is no next from the mission list: the lock is given back at once.
+                    unlockAction();
                     break;
             }
         }
