@@ -124,6 +124,11 @@ public class UpgradeCategoryController : StoreCategoryController {
         return weaponUpgrades[selectedIndex].getManager();
     }
 
+    public override StoreObjectManager getActualManagerWithoutRules()
+    {
+        return getActualManager();
+    }
+
 
     public StoreWeaponInformation getWeaponInfo()
     {

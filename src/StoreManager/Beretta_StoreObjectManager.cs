@@ -77,7 +77,7 @@ namespace StoreManager
 			// operationReturn is used only by the Purchase_Amount branch, as the magazine count.
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					bool operationResult = StoreBuySystem.getInstance().buyWeapon(formThisObjectManager, type, UserProfilerLoader.instance.getUserProfile());
 					// The price shown is read before initialize refreshes weaponInformation.
@@ -107,7 +107,7 @@ namespace StoreManager
 			
 			else if(who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					goToBuyGold();
 				}
@@ -133,7 +133,7 @@ namespace StoreManager
 			if (weaponInformation.itBought ()) {
 				StoreBuySystem.getInstance ().equipWeapon (WEAPON_NAMES.Beretta);
 			} else {
-				// The purchase happens later, in onClick, when the confirmation's Buy is pressed.
+				// The purchase happens later, in onClick, when the confirmation's first button is pressed.
 				showConfirmationDialog ();
 			}
 			

@@ -77,7 +77,7 @@ namespace StoreManager
 			// Purchase_Amount.
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					bool operationResult = StoreBuySystem.getInstance().buyWeapon(formThisObjectManager, type, UserProfilerLoader.instance.getUserProfile());
 					// Called before initialize, with the weapon price whatever the buy result.
@@ -106,7 +106,7 @@ namespace StoreManager
 			
 			else if(who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					goToBuyGold();
 				}

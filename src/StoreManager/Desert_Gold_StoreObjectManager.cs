@@ -73,7 +73,7 @@ namespace StoreManager
 
             if (who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
                     // The price passed on is used by showMoreGoldDialog together with the purchase
                     // result, so a failed buy can lead to the more-gold offer.
@@ -108,7 +108,7 @@ namespace StoreManager
 			}
 			else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
 					this.goToBuyGold();
 				}

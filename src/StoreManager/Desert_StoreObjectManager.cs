@@ -75,7 +75,7 @@ namespace StoreManager
 			// operationReturn is the chosen magazine count, used only for Purchase_Amount.
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					bool operationResult = StoreBuySystem.getInstance().buyWeapon(formThisObjectManager, type, UserProfilerLoader.instance.getUserProfile());
 					// Given the weapon price whatever the buy result, before initialize refreshes
@@ -105,7 +105,7 @@ namespace StoreManager
 			
 			else if(who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					goToBuyGold();
 				}
@@ -131,7 +131,7 @@ namespace StoreManager
 			if (weaponInformation.itBought ()) {
 				StoreBuySystem.getInstance ().equipWeapon (WEAPON_NAMES.Desert_Eagle);
 			} else {
-				// The buy happens in onClick once the confirmation's Buy is pressed.
+				// The buy happens in onClick once the confirmation's first button is pressed.
 				showConfirmationDialog ();
 			}
 			

@@ -63,7 +63,7 @@ namespace StoreManager
 		{
             if (who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
                     // Bought as WEAPON_TYPE.White, unlike the secondary firearms.
                     bool isBought = StoreBuySystem.getInstance().buyWeapon(WEAPON_NAMES.Faca, WEAPON_TYPE.White, UserProfilerLoader.instance.getUserProfile());
@@ -79,7 +79,7 @@ namespace StoreManager
 			}
 			else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
 					this.goToBuyGold();
 				}

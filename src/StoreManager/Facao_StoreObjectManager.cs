@@ -61,7 +61,7 @@ namespace StoreManager
 		{
 			if (who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
 					// Registered as WEAPON_TYPE.White.
 					bool isBought = StoreBuySystem.getInstance().buyWeapon(WEAPON_NAMES.Facao, WEAPON_TYPE.White, UserProfilerLoader.instance.getUserProfile());
@@ -77,7 +77,7 @@ namespace StoreManager
 			}
 			else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
 					this.goToBuyGold();
 				}

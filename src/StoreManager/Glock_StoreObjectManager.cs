@@ -74,7 +74,7 @@ namespace StoreManager
 			// operationReturn means a magazine count only for the Purchase_Amount dialog.
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					bool operationResult = StoreBuySystem.getInstance().buyWeapon(formThisObjectManager, type, UserProfilerLoader.instance.getUserProfile());
 					// Uses the weapon price, read before initialize refreshes the data.
@@ -103,7 +103,7 @@ namespace StoreManager
 			
 			else if(who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					goToBuyGold();
 				}
@@ -129,7 +129,7 @@ namespace StoreManager
 			if (weaponInformation.itBought ()) {
 				StoreBuySystem.getInstance ().equipWeapon (WEAPON_NAMES.Glock_G25);
 			} else {
-				// The actual purchase waits for the confirmation's Buy in onClick.
+				// The actual purchase waits for the confirmation's first button in onClick.
 				showConfirmationDialog ();
 			}
 			

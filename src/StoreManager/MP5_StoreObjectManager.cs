@@ -82,7 +82,7 @@ namespace StoreManager
 			// Purchase_Amount, where it is the magazine count chosen.
 			if(who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					bool operationResult = StoreBuySystem.getInstance().buyWeapon(formThisObjectManager, type, UserProfilerLoader.instance.getUserProfile());
 					// Runs before initialize so the price passed is the one just charged, whatever
@@ -113,7 +113,7 @@ namespace StoreManager
 
 			else if(who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if(clicked == GameDialogButton.Buy)
+				if(clicked == GameDialogButton.BUTTON_1)
 				{
 					goToBuyGold();
 				}
@@ -140,7 +140,7 @@ namespace StoreManager
 				StoreBuySystem.getInstance ().equipWeapon (WEAPON_NAMES.MP5);
 			} else {
 				// Buying goes through a confirmation dialog; the purchase itself happens in
-				// onClick on Buy.
+				// onClick on its first button.
 				showConfirmationDialog ();
 			}
 

@@ -60,7 +60,7 @@ namespace StoreManager
 		{
 			if (who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
 					// Purchased as WEAPON_TYPE.White.
 					bool isBought = StoreBuySystem.getInstance().buyWeapon(WEAPON_NAMES.Machado, WEAPON_TYPE.White, UserProfilerLoader.instance.getUserProfile());
@@ -76,7 +76,7 @@ namespace StoreManager
 			}
 			else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
 					this.goToBuyGold();
 				}

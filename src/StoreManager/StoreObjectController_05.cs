@@ -88,7 +88,7 @@ namespace StoreManager
 					who.close ();
 				}
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.Buy) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					// Leaving for the gold purchase happens before the dialog closes. The dialog
 					// is closed whichever button was pressed.
 					this.goToBuyGold ();
@@ -263,7 +263,7 @@ namespace StoreManager
 					who.close ();
 				}
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.Buy) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					this.goToBuyGold ();
 				}
 				who.close ();
@@ -407,7 +407,7 @@ namespace StoreManager
 					who.close ();
 				}
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.Buy) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					this.goToBuyGold ();
 				}
 				who.close ();
@@ -548,7 +548,7 @@ namespace StoreManager
 					who.close ();
 				}
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.Buy) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					this.goToBuyGold ();
 				}
 				who.close ();
@@ -697,7 +697,7 @@ namespace StoreManager
 					who.close ();
 				}
 			} else if (who.whoIAM () == DIALOG_TYPE.More_Gold) {
-				if (clicked == GameDialogButton.Buy) {
+				if (clicked == GameDialogButton.BUTTON_1) {
 					this.goToBuyGold ();
 				}
 				who.close ();

@@ -72,7 +72,7 @@ namespace StoreManager
             // Any other dialog type falls through to the save.
             if (who.whoIAM() == DIALOG_TYPE.Confirmation)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                 {
                     // WEAPON_TYPE.White is passed for every melee entry in this file. The profile
                     // is read at click time, so gold spent earlier in the session is already
@@ -93,9 +93,9 @@ namespace StoreManager
 
             else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
             {
-                // Only the Buy button leads to the gold shop. Every other choice just closes the
+                // Only the first button leads to the gold shop. Every other choice just closes the
                 // dialog.
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                     goToBuyGold();
                 who.close();
             }
@@ -208,7 +208,7 @@ namespace StoreManager
         {
             if (who.whoIAM() == DIALOG_TYPE.Confirmation)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                 {
                     // The purchase goes through the Confirmation dialog, and initialize then
                     // switches the buttons to Equip and Upgrades.
@@ -224,7 +224,7 @@ namespace StoreManager
 
             else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                     goToBuyGold();
                 who.close();
             }
@@ -321,7 +321,7 @@ namespace StoreManager
         {
             if (who.whoIAM() == DIALOG_TYPE.Confirmation)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                 {
                     // Buy is confirmed before any gold moves. The rebuild that follows reflects
                     // the new ownership.
@@ -337,7 +337,7 @@ namespace StoreManager
 
             else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                     goToBuyGold();
                 who.close();
             }
@@ -434,7 +434,7 @@ namespace StoreManager
         {
             if (who.whoIAM() == DIALOG_TYPE.Confirmation)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                 {
                     // The profile is read at click time, so any gold spent since the dialog opened
                     // is already taken into account.
@@ -450,7 +450,7 @@ namespace StoreManager
 
             else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                     goToBuyGold();
                 who.close();
             }
@@ -566,7 +566,7 @@ namespace StoreManager
 
             else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                     goToBuyGold();
                 who.close();
             }
@@ -710,7 +710,7 @@ namespace StoreManager
 
             else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                     goToBuyGold();
                 who.close();
             }
@@ -845,7 +845,7 @@ namespace StoreManager
 
             else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
             {
-                if (clicked == GameDialogButton.Buy)
+                if (clicked == GameDialogButton.BUTTON_1)
                     goToBuyGold();
                 who.close();
             }

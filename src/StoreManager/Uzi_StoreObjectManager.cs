@@ -69,7 +69,7 @@ namespace StoreManager
 
             if (who.whoIAM() == DIALOG_TYPE.Confirmation)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
                     // The buy result and price go to showMoreGoldDialog, which covers a failed
                     // purchase.
@@ -103,7 +103,7 @@ namespace StoreManager
 			}
 			else if (who.whoIAM() == DIALOG_TYPE.More_Gold)
 			{
-				if (clicked == GameDialogButton.Buy)
+				if (clicked == GameDialogButton.BUTTON_1)
 				{
 					this.goToBuyGold();
 				}
