@@ -249,8 +249,7 @@ public class CharacterLifeController : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// Healing is capped at the starting life and does not write back to stats, so Update's
-		/// next read overwrites it.
+		/// Healing is capped at the starting life and written back to stats, which Update reads.
 		/// </summary>
 		public void acrLife (float value)
 		{
@@ -260,6 +259,7 @@ public class CharacterLifeController : MonoBehaviour
 						lifeCharacter = life;
 				}
 				updateCanMove ();
+				SceneController.instance.stats.setLife (lifeCharacter);
 		}
 		
 		private void updateCanMove ()
