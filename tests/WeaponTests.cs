@@ -62,7 +62,7 @@ class KRound
 
     // The scene: camera with SceneController and the camera follow, the player, the HUD; weapons when
     // withWeapons (an M4, a Beretta and a knife, saved and equipped unless saved before).
-    public KRound(bool withWeapons = true, int m4Bullets = 90)
+    public KRound(bool withWeapons = true, int m4Bullets = 90, MissionProperties.MissionTypes mission = MissionProperties.MissionTypes.MISSION_BASIC)
     {
         Engine.SetDisplay(1000, 600, 60);
         new GameObject("settings", typeof(SettingsController));
@@ -88,6 +88,7 @@ class KRound
         Bar(pushedBar);
         scene.pushedProgress = pushedBar;
         scene.messageDied = Asset("messageDied");
+        scene.missionType = mission;
         camera.SetActive(true);
 
         bullets = new GameObject("bullets", typeof(BulletList)).GetComponent<BulletList>();
@@ -419,5 +420,31 @@ public class WeaponTests : GameTest
         stick.tag = "Machado";
         crate.SendMessage("OnTriggerEnter", stick.GetComponent<Collider>());
         Assert.Equal(100f - 29f, crate.life);
+    }
+
+    [Fact]
+    public void WeaponModelShowsOnlyOwnedAttachments()
+    {
+        KRound.SaveWeapon(WEAPON_NAMES.M4, WEAPON_TYPE.Primary, 90, WEAPON_UPGRADES.Mira, WEAPON_UPGRADES.Silenciador);
+        GameObject model = KRound.Sleeping("m4Model", typeof(ConstructorWeaponUpgrades));
+        ConstructorWeaponUpgrades parts = model.GetComponent<ConstructorWeaponUpgrades>();
+        parts.nameWeapon = WEAPON_NAMES.M4;
+        Renderer Part(string name) => new GameObject(name, typeof(MeshRenderer)).GetComponent<MeshRenderer>();
+        parts.foregrip = Part("foregrip"); parts.bipod = Part("bipod"); parts.sight = Part("sight");
+        parts.supressor = Part("supressor"); parts.flashlight = Part("flashlight");
+        GameObject unbought = KRound.Sleeping("akModel", typeof(ConstructorWeaponUpgrades));
+        ConstructorWeaponUpgrades ak = unbought.GetComponent<ConstructorWeaponUpgrades>();
+        ak.nameWeapon = WEAPON_NAMES.AK_47;
+        ak.sight = Part("akSight");
+        model.SetActive(true);
+        unbought.SetActive(true);
+        Engine.Frame();
+        Assert.True(parts.sight.enabled);
+        Assert.True(parts.supressor.enabled);
+        Assert.False(parts.foregrip.enabled);
+        Assert.False(parts.bipod.enabled);
+        Assert.False(parts.flashlight.enabled);
+        Assert.False(ak.sight.enabled);
+        Assert.Empty(Engine.Exceptions);
     }
 }

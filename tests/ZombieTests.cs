@@ -203,4 +203,79 @@ public class ZombieTests : GameTest
         Assert.Equal(drops, copies);
         Assert.False(spawn.dropItem(1.5f, Vector3.zero, 0));   // a chance above 1 counts as none
     }
+
+    // The defensive zone as its scene holds it: a "DefensiveWayPoint" trigger with one blocking
+    // path point, an access point and a frontier collider.
+    static WayPointDefensiveMode Zone(Vector3 at, Vector3 block, Vector3 access)
+    {
+        GameObject go = KRound.Sleeping("zone", typeof(BoxCollider), typeof(WayPointDefensiveMode));
+        go.tag = "DefensiveWayPoint";
+        go.transform.position = at;
+        go.GetComponent<BoxCollider>().isTrigger = true;
+        WayPointDefensiveMode zone = go.GetComponent<WayPointDefensiveMode>();
+        zone.blockPaths = new[] { new GameObject("blockPath").transform };
+        zone.blockPaths[0].position = block;
+        zone.acessPoint = new GameObject("access").transform;
+        zone.acessPoint.position = access;
+        zone.frontier = new GameObject("frontier", typeof(BoxCollider));
+        go.SetActive(true);
+        return zone;
+    }
+
+    [Fact]
+    public void J29_DefensiveZombieGoesThroughTheZoneBreaksTheBarrierAndComesForThePlayer()
+    {
+        KRound r = new KRound();
+        r.Spawner();
+        BarrierController wall = LevelObjectsTests.Barrier(r, new Vector3(0, 0, 5), barrierType.ZombieAttackBarrier, 30);
+        wall.tag = "DynamicBlock";
+        WayPointDefensiveMode zone = Zone(new Vector3(0, 0, 9), new Vector3(0, 0, 4.5f), new Vector3(0, 0, 3));
+        GameObject zombie = KZombie.Make(r, new Vector3(0, 0, 10), ZumbiController.behaviorZombie.DefensiveMode);
+        Engine.Frame();
+
+        zombie.SendMessage("OnTriggerEnter", zone.GetComponent<Collider>());
+        Assert.True(Physics.GetIgnoreCollision(zombie.GetComponent<Collider>(), zone.frontier.GetComponent<Collider>()));
+        for (int i = 0; i < 400 && zombie.transform.position.z > 5.8f; i++) Engine.Frame();
+        Assert.InRange(zombie.transform.position.z, 5.6f, 5.8f);
+        zombie.SendMessage("OnCollisionEnter", new Collision(zombie.GetComponent<Collider>(), wall.GetComponent<Collider>()));
+        Engine.Frames(30);   // one attack clip: one blow
+        Assert.Equal(20f, wall.getLife());
+        Engine.Frames(60);
+        Assert.True(wall == null);   // two more blows break it into debris
+        Assert.NotNull(GameObject.Find("debris(Clone)"));
+
+        for (int i = 0; i < 600 && zombie.transform.position.z > 1.2f; i++) Engine.Frame();
+        Assert.InRange(zombie.transform.position.z, 0.5f, 1.2f);   // on through the block point to the player
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ExplodingZombiesBlowUpNearThePlayerOrAgainstTheBarrier()
+    {
+        KRound r = new KRound();
+        r.Spawner();
+        GameObject blast = r.Asset("blast");
+        BarrierController wall = LevelObjectsTests.Barrier(r, new Vector3(10, 0, 5), barrierType.ZombieAttackBarrier, 100);
+        wall.tag = "DynamicBlock";
+        GameObject near = KZombie.Make(r, new Vector3(0, 0, 1.1f), ZumbiController.behaviorZombie.AgressiveExplode);
+        GameObject atWall = KZombie.Make(r, new Vector3(10, 0, 5.8f), ZumbiController.behaviorZombie.ExplodeDefensiveMode);
+        near.GetComponent<ZumbiController>().specialObjects = atWall.GetComponent<ZumbiController>().specialObjects = new[] { blast };
+        Engine.Frame();
+        Assert.Equal(2f, r.spawn.getActualZombiesScene());
+        float life = r.scene.stats.getLife();
+
+        atWall.SendMessage("OnCollisionEnter", new Collision(atWall.GetComponent<Collider>(), wall.GetComponent<Collider>()));
+        Engine.Frames(30);
+        Assert.Equal(life, r.scene.stats.getLife());   // the death clip plays first
+        Assert.Equal(100f, wall.getLife());            // the blow on the barrier waits a second
+        Engine.Frames(30);
+        Assert.Equal(90f, wall.getLife());
+        Engine.Frames(30);
+        Assert.True(near == null);
+        Assert.True(atWall == null);
+        Assert.Equal(life - 10, r.scene.stats.getLife());   // only the one beside the player hurts it
+        Assert.Equal(2, System.Array.FindAll(Object.FindObjectsOfType<GameObject>(), g => g.name == "blast(Clone)").Length);
+        Assert.Equal(0f, r.spawn.getActualZombiesScene());
+        Assert.Empty(Engine.Exceptions);
+    }
 }
