@@ -41,8 +41,8 @@ public class TriggerManager : MonoBehaviour {
             triggerEnter (hit);
             this.md.onEnter (hit);
             // oneHit destroys either the whole object or just this component, depending on
-            // destroyObject.
-            if (this.oneHit) {
+            // destroyObject, unless the subclass's canDestroy says no.
+            if (this.oneHit && canDestroy ()) {
                 if (this.destroyObject) {
                     Destroy (gameObject);
                 } else {

@@ -1,0 +1,341 @@
+using System;
+using Fenvario;
+using MissionProperties;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// A mission level as its scene holds it, kept asleep until Wake: the camera (SceneController with
+// its prefabs from Resources/round, the camera follow), the HUD the round updates, the action
+// buttons, the player (life, weapons holstered after they register), the spawner (woken but not
+// spawning: zombies are J29/J30's), the objectives and the settings the sounds read.
+public class StepLevel
+{
+    public GameObject root;
+    public SceneController scene;
+    public GameObject player;
+    public SpawnController spawn;
+    public MissionObjectives objectives;
+    GameObject holster;
+
+    public StepLevel(GAME_MODE mode, MissionTypes mission, float maxSeconds)
+    {
+        SaveWeapon(WEAPON_NAMES.Beretta, WEAPON_TYPE.Secundary);
+        SaveWeapon(WEAPON_NAMES.Faca, WEAPON_TYPE.White);
+        new GameObject("settings", typeof(SettingsController));
+        root = new GameObject("Level");
+        root.SetActive(false);
+
+        GameObject camera = Add("Main Camera", typeof(Camera), typeof(SceneController), typeof(SmoothFollowCSharp), typeof(FollowTarget));
+        scene = camera.GetComponent<SceneController>();
+        scene.mode = mode;
+        scene.missionType = mission;
+        scene.maxSecondsToFinalizeScene = maxSeconds;
+        scene.resultDialog = Prefab("round/ResultDialog");
+        scene.missionFailedDialog = Prefab("round/MissionFailed");
+        scene.concludedObjectiveDialog = Prefab("round/ConcludedObjective");
+        scene.shotExplosionParticle = scene.bulletCollisionParticle = Prefab("round/Particle");
+        scene.zombieSoundsManagerPrefab = Prefab("round/ZombieSounds");
+        scene.DefensiveAttackBarrierSystemPrefab = Prefab("round/DefensiveBarrierSystem");
+        scene.timeStatsText = Add<Text>("Time");
+        scene.goldStatsText = Add<Text>("Gold");
+        scene.scoreStatsText = Add<Text>("Score");
+        scene.killedZombieStatsText = Add<Text>("Kills");
+        ProgressBar life = scene.lifeProgressStats = Add<ProgressBar>("Life");
+        life.progress_bar = Add<Image>("LifeBar");
+        life.progress_text = Add<Text>("LifeText");
+        scene.moveAnalog = Add("MoveAnalog");
+        scene.shotAnalog = Add("ShotAnalog");
+        scene.sideMenu = Add("SideMenu");
+        scene.pauseMenu = Add("PauseButton");
+
+        StatsBarHandler bar = Add<StatsBarHandler>("StatsBar");
+        bar.statsText = Prefab("round/StatsText");
+        bar.statsPower = Prefab("round/StatsPower");
+        bar.statsLifeTransform = life.progress_bar.rectTransform;
+        bar.statsScoreTransform = scene.scoreStatsText.rectTransform;
+        bar.statsGoldTransform = scene.goldStatsText.rectTransform;
+        bar.statsKilledZombiesTransform = scene.killedZombieStatsText.rectTransform;
+        Add<StatsItemsHandler>("ItemsPanel").statsItemsDuration = Add<Image>("Durations").rectTransform;
+        ActionButtonsHandler buttons = Add<ActionButtonsHandler>("ActionButtons");
+        buttons.reload = Under<Image>(Add("Reload"), "Icon").rectTransform;
+        buttons.reloadGun = Under<Image>(Add("ReloadGun"), "Icon").rectTransform;
+
+        player = Add("Player", typeof(BoxCollider), typeof(Animation), typeof(AudioSource), typeof(MeshRenderer));
+        player.tag = "Player";
+        PlayerPrincipalReference reference = player.AddComponent<PlayerPrincipalReference>();
+        reference.jogador = player;
+        reference.pointZombieFollow = new Transform[0];
+        CharacterLifeController body = player.AddComponent<CharacterLifeController>();
+        body.heart = player.GetComponent<AudioSource>();
+        body.blood_GUI = Add<GUITexture>("Blood");
+        body.characterRenderer = player.GetComponent<MeshRenderer>();
+        body.minLifeHeartBeat = 20;
+        holster = Under<GerenciaArma>(player, "Weapons").gameObject;
+        Under<PrimaryWeapon>(holster, "Beretta").weaponName = WEAPON_NAMES.Beretta;
+        Under<WhiteWeapon>(holster, "Faca").weaponName = WEAPON_NAMES.Faca;
+        foreach (Transform w in holster.transform)
+            w.GetComponent<MonoBehaviour>().GetType().GetField("weaponBone").SetValue(w.GetComponent<MonoBehaviour>(), w);
+
+        spawn = Add<SpawnController>("Spawn");
+        spawn.enabled = false;
+        objectives = Add<MissionObjectives>("Objectives");
+        objectives.primaryObjective = new TRANSLATABLE_TERMS[2];
+        objectives.secundaryObjective = new TRANSLATABLE_TERMS[3];
+        objectives.rewardGoldSecundaryObjective = new[] { 10, 20, 30 };
+        objectives.rewardScoreSecundaryObjective = new[] { 1, 2, 3 };
+        objectives.missionGoldReward = 100;
+    }
+
+    static void SaveWeapon(WEAPON_NAMES name, WEAPON_TYPE type)
+    {
+        WeaponData data = new WeaponData(13, type, name);
+        data.setEquippedWeapon(true);
+        WeaponData.SAVE_WEAPON_DATA(data, false);
+    }
+
+    public static GameObject Prefab(string path)
+    {
+        return Resources.Load<GameObject>(path);
+    }
+
+    public GameObject Add(string name, params Type[] types)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(root.transform, false);
+        foreach (Type t in types) go.AddComponent(t);
+        return go;
+    }
+
+    public T Add<T>(string name) where T : Component
+    {
+        return Add(name).AddComponent<T>();
+    }
+
+    public static T Under<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        return go.AddComponent<T>();
+    }
+
+    public ApplyVolumeSound Sound(string name)
+    {
+        GameObject go = Add(name, typeof(AudioSource));
+        go.GetComponent<AudioSource>().clip = AudioClip.Create(name, 44100 * 60, 1, 44100, false);
+        return go.AddComponent<ApplyVolumeSound>();
+    }
+
+    public static TRANSLATABLE_TERMS[] Terms(int count)
+    {
+        TRANSLATABLE_TERMS[] terms = new TRANSLATABLE_TERMS[count];
+        for (int i = 0; i < count; i++) terms[i] = (TRANSLATABLE_TERMS)(i + 1);
+        return terms;
+    }
+
+    // The level wakes as a loaded scene does; the weapons registered, the holster is put away.
+    public void Wake()
+    {
+        root.SetActive(true);
+        holster.SetActive(false);
+        Engine.Frame();
+    }
+
+    // The trigger the player starts the mission on: a StepManagerNextStep handler.
+    public void StartTrigger()
+    {
+        Enter(Trigger<TriggerManager>("Player", "StepManagerNextStep", true).gameObject);
+    }
+
+    // The player walks into a trigger (its Start run first, as the engine does).
+    public void Enter(GameObject trigger)
+    {
+        Engine.Frame();
+        trigger.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+    }
+
+    // A trigger as the scene holds it: its fields set before it wakes.
+    public static T Trigger<T>(string tag, string eventClass, bool oneHit, Action<T> fields = null) where T : TriggerManager
+    {
+        GameObject go = new GameObject(typeof(T).Name, typeof(BoxCollider));
+        go.SetActive(false);
+        T trigger = go.AddComponent<T>();
+        trigger.triggerTag = tag;
+        trigger.eventClass = eventClass;
+        trigger.oneHit = oneHit;
+        if (fields != null) fields(trigger);
+        go.SetActive(true);
+        return trigger;
+    }
+
+    public static void Seconds(float seconds, float frame = 0.05f)
+    {
+        Engine.Frames((int)Math.Round(seconds / frame), frame);
+    }
+
+    public static int Open<T>() where T : Object
+    {
+        return Object.FindObjectsOfType<T>().Length;
+    }
+}
+
+public class MissionStepsTests : GameTest
+{
+    internal static byte Step(StepManager m)
+    {
+        return (byte)typeof(StepManager).GetField("step", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m);
+    }
+
+    internal static StepLevel DefensiveTwo(out MissionStepsDefensiveTwo mission, out GameObject[] barriers)
+    {
+        StepLevel level = new StepLevel(GAME_MODE.DEFENSIVE, MissionTypes.INGRIVILLE_DEFENSIVE_MISSION_TWO, 300);
+        mission = level.Add<MissionStepsDefensiveTwo>("Steps");
+        mission.beginMessage = StepLevel.Terms(2);
+        mission.messageSpawnLvl1 = mission.messageSpawnLvl2 = mission.messageArrived = StepLevel.Terms(1);
+        mission.messageCompleted = mission.messageBarrierDestroyed = StepLevel.Terms(1);
+        mission.backgroundSound = level.Sound("Background");
+        mission.alertZombiesSound = level.Sound("Alert");
+        mission.completedMissionDialog = StepLevel.Prefab("round/MissionConcluded");
+        barriers = new GameObject[4];
+        for (int i = 0; i < 4; i++) barriers[i] = level.Add("Barrier" + i);
+        mission.barrier1 = barriers[0]; mission.barrier2 = barriers[1];
+        mission.barrier3 = barriers[2]; mission.barrier4 = barriers[3];
+        level.Wake();
+        return level;
+    }
+
+    [Fact]
+    public void J34_StoryAndDefensiveMissions_TimedDefenceRunsItsWavesToSuccess()
+    {
+        MissionStepsDefensiveTwo mission;
+        GameObject[] barriers;
+        StepLevel level = DefensiveTwo(out mission, out barriers);
+
+        level.StartTrigger();
+        Assert.Equal(1, Step(mission));
+        Assert.True(level.scene.isPaused());
+        Assert.False(level.spawn.enableSpawn);
+        StepLevel.Seconds(10.5f);                       // two guide messages of 5 s each, the clock stopped
+        Assert.Equal(2, Step(mission));
+        Assert.False(level.scene.isPaused());
+        StepLevel.Seconds(10.5f);
+        Assert.Equal(3, Step(mission));
+        Assert.True(level.spawn.enableSpawn);
+
+        StepLevel.Seconds(140);                         // past 150 s played: the first wave
+        Assert.Equal(15f, level.spawn.getMaxZombiesScene());
+        Assert.Equal(2f, level.spawn.getDelaySpawn());
+        StepLevel.Seconds(135);                         // past 282 s: spawning off
+        Assert.False(level.spawn.enableSpawn);
+        StepLevel.Seconds(22);                          // the limit reached, the completed message
+        Assert.Equal(4, Step(mission));
+        Assert.Equal(MissionObjectives.STATE_MISSION_ELEMENTS.FIRST_COMPLETED, level.objectives.getMissionState());
+        Assert.Equal(new[] { false, true, true }, level.objectives.getFinishedSecundaryObjectives());
+        StepLevel.Seconds(6);                           // the completed dialog ends the round
+        Assert.Equal(1, StepLevel.Open<ResultDialogManager>());
+        Assert.True(MissionStats.loadMissionStats(MissionTypes.INGRIVILLE_DEFENSIVE_MISSION_TWO).isConcluded());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void KillCountDefenceSetsWavesByKillsAndFailsOutOfTimeWithoutItsKills()
+    {
+        StepLevel level = new StepLevel(GAME_MODE.DEFENSIVE, MissionTypes.INGRIVILLE_DEFENSIVE_MISSION_SEVEN, 600);
+        MissionStepsDefensiveSeven mission = level.Add<MissionStepsDefensiveSeven>("Steps");
+        mission.beginMessage = mission.hardMessage = mission.expertMessage = mission.completedMessage = StepLevel.Terms(1);
+        mission.barrierFailMessage = mission.objectiveFailMessage = mission.arrivingMessage = mission.quietMessage = StepLevel.Terms(1);
+        mission.backgrundSound = level.Sound("Background");
+        mission.alertZombieSound = level.Sound("Alert");
+        mission.actionBackground = level.Sound("Action");
+        mission.zombieNearSound = level.Sound("Near");
+        mission.topBarrier = level.Add("Top");
+        mission.bottomBarrier = level.Add("Bottom");
+        level.Wake();
+        level.StartTrigger();
+        StepLevel.Seconds(21);                          // begin message, then 15 s of grace
+        Assert.Equal(3, Step(mission));
+        Assert.Equal(11f, level.spawn.getMaxZombiesScene());
+
+        level.scene.stats.countDeadZoobies = 40;
+        StepLevel.Seconds(1.1f);
+        Assert.Equal(14f, level.spawn.getMaxZombiesScene());
+        Assert.Equal(5f, level.spawn.getMinZombiesScene());
+
+        StepLevel.Seconds(230);                         // 240 s played without 130 kills, the fail message
+        Assert.Equal(9, Step(mission));
+        Assert.Equal(SceneController.SAVE_MODE.OUT_TIME, level.scene.saveMode);
+        Assert.Equal(1, StepLevel.Open<TimeCallResultDialog>());
+        Assert.False(level.objectives.getFinishedPrimaryObjectives()[1]);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void StoryMissionRunsBossRevealPanAndBarrierMoveToSuccess()
+    {
+        StepLevel level = new StepLevel(GAME_MODE.HISTORY, MissionTypes.INGRIVILLE_HISTORY_MISSION_TWELVE, 0);
+        MissionTwelveSteps mission = level.Add<MissionTwelveSteps>("Steps");
+        mission.beginMessage = mission.appearBossMessage = mission.messagebarrier = mission.messagePosBarrier = StepLevel.Terms(1);
+        mission.timeToDestroyAppearBossMessage = 5;
+        mission.triggerBoss = NextStepTrigger(level);
+        mission.barrierTrigger = NextStepTrigger(level);
+        mission.pointPlayerBarrier = NextStepTrigger(level);
+        mission.finalizePointPlayer = NextStepTrigger(level);
+        mission.bossAndZombies = level.Add("Boss");
+        mission.bossAndZombies.SetActive(false);
+        mission.zombiesAfterBarrier = level.Add("MoreZombies");
+        mission.zombiesAfterBarrier.SetActive(false);
+        mission.targetLook = level.Add("Look").transform;
+        mission.targetLook.position = new Vector3(10, 0, 0);
+        mission.barrierTransform = level.Add("Barrier").transform;
+        mission.newPosBarrier = new Vector3(3, 0, 4);
+        mission.blockBarrier = level.Add("Block");
+        mission.completedMission = StepLevel.Prefab("round/MissionConcluded");
+        mission.alertSound = level.Sound("Alert");
+        mission.actionSound = level.Sound("Action");
+        mission.backgroundSound = level.Sound("Background");
+        GAPSWayPoint first = level.Add<GAPSWayPoint>("WP1"), second = level.Add<GAPSWayPoint>("WP2");
+        first.point = first.transform;
+        second.point = second.transform;
+        second.transform.position = new Vector3(0, 0, 10);
+        first.next = second;
+        second.last = first;
+        mission.gapsController = level.Add<GAPSManager>("GAPS");
+        mission.gapsController.pathIndicator = StepLevel.Under<Transform>(mission.gapsController.gameObject, "Arrow").gameObject;
+        mission.gapsController.centerIndicator = mission.gapsController.transform;
+        mission.gapsController.firstWayPoint = first;
+        level.Wake();
+
+        level.StartTrigger();
+        StepLevel.Seconds(5.5f);
+        Assert.Equal(2, Step(mission));
+        Assert.True(mission.triggerBoss.activeSelf);
+        level.Enter(mission.triggerBoss);
+        Assert.True(mission.bossAndZombies.activeSelf);
+        Assert.False(level.scene.moveAnalog.activeSelf);
+        Assert.True(FollowTarget.instance.getIsFollow());
+        StepLevel.Seconds(7);                           // the pan there, the stay, the way back
+        Assert.Equal(4, Step(mission));
+        Assert.True(level.spawn.enableSpawn);
+        level.Enter(mission.barrierTrigger);
+        Assert.False(level.spawn.enableSpawn);
+        StepLevel.Seconds(5.5f);
+        Assert.Equal(6, Step(mission));
+        level.Enter(mission.pointPlayerBarrier);
+        Assert.Equal(new Vector3(3, 0, 4), mission.barrierTransform.localPosition);
+        Assert.Same(second, mission.gapsController.getActualWayPoint());
+        level.Enter(mission.finalizePointPlayer);
+        Assert.True(mission.blockBarrier == null);
+        Assert.Equal(8, Step(mission));
+        Assert.Equal(MissionObjectives.STATE_MISSION_ELEMENTS.FIRST_COMPLETED, level.objectives.getMissionState());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    static GameObject NextStepTrigger(StepLevel level)
+    {
+        GameObject go = StepLevel.Trigger<TriggerManager>("Player", "StepManagerNextStep", true).gameObject;
+        go.SetActive(false);
+        return go;
+    }
+}
