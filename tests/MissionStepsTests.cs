@@ -22,62 +22,27 @@ public class StepLevel
 
     public StepLevel(GAME_MODE mode, MissionTypes mission, float maxSeconds)
     {
-        SaveWeapon(WEAPON_NAMES.Beretta, WEAPON_TYPE.Secundary);
-        SaveWeapon(WEAPON_NAMES.Faca, WEAPON_TYPE.White);
+        KRound.SaveWeapon(WEAPON_NAMES.Beretta, WEAPON_TYPE.Secundary, 13);
+        KRound.SaveWeapon(WEAPON_NAMES.Faca, WEAPON_TYPE.White, 13);
         new GameObject("settings", typeof(SettingsController));
         root = new GameObject("Level");
         root.SetActive(false);
 
         GameObject camera = Add("Main Camera", typeof(Camera), typeof(SceneController), typeof(SmoothFollowCSharp), typeof(FollowTarget));
         scene = camera.GetComponent<SceneController>();
-        scene.mode = mode;
-        scene.missionType = mission;
-        scene.maxSecondsToFinalizeScene = maxSeconds;
-        scene.resultDialog = Prefab("round/ResultDialog");
-        scene.missionFailedDialog = Prefab("round/MissionFailed");
-        scene.concludedObjectiveDialog = Prefab("round/ConcludedObjective");
-        scene.shotExplosionParticle = scene.bulletCollisionParticle = Prefab("round/Particle");
-        scene.zombieSoundsManagerPrefab = Prefab("round/ZombieSounds");
-        scene.DefensiveAttackBarrierSystemPrefab = Prefab("round/DefensiveBarrierSystem");
-        scene.timeStatsText = Add<Text>("Time");
-        scene.goldStatsText = Add<Text>("Gold");
-        scene.scoreStatsText = Add<Text>("Score");
-        scene.killedZombieStatsText = Add<Text>("Kills");
-        ProgressBar life = scene.lifeProgressStats = Add<ProgressBar>("Life");
-        life.progress_bar = Add<Image>("LifeBar");
-        life.progress_text = Add<Text>("LifeText");
-        scene.moveAnalog = Add("MoveAnalog");
-        scene.shotAnalog = Add("ShotAnalog");
-        scene.sideMenu = Add("SideMenu");
-        scene.pauseMenu = Add("PauseButton");
-
-        StatsBarHandler bar = Add<StatsBarHandler>("StatsBar");
-        bar.statsText = Prefab("round/StatsText");
-        bar.statsPower = Prefab("round/StatsPower");
-        bar.statsLifeTransform = life.progress_bar.rectTransform;
-        bar.statsScoreTransform = scene.scoreStatsText.rectTransform;
-        bar.statsGoldTransform = scene.goldStatsText.rectTransform;
-        bar.statsKilledZombiesTransform = scene.killedZombieStatsText.rectTransform;
+        Round.Prefabs(scene, mode, mission, maxSeconds);
+        Round.Hud(scene, root);
         Add<StatsItemsHandler>("ItemsPanel").statsItemsDuration = Add<Image>("Durations").rectTransform;
         ActionButtonsHandler buttons = Add<ActionButtonsHandler>("ActionButtons");
-        buttons.reload = Under<Image>(Add("Reload"), "Icon").rectTransform;
-        buttons.reloadGun = Under<Image>(Add("ReloadGun"), "Icon").rectTransform;
+        buttons.reload = UiTest.Ui<Image>(Add("Reload"), "Icon").rectTransform;
+        buttons.reloadGun = UiTest.Ui<Image>(Add("ReloadGun"), "Icon").rectTransform;
 
-        player = Add("Player", typeof(BoxCollider), typeof(Animation), typeof(AudioSource), typeof(MeshRenderer));
-        player.tag = "Player";
-        PlayerPrincipalReference reference = player.AddComponent<PlayerPrincipalReference>();
-        reference.jogador = player;
-        reference.pointZombieFollow = new Transform[0];
+        player = Round.Player(root, out holster, typeof(AudioSource), typeof(MeshRenderer));
         CharacterLifeController body = player.AddComponent<CharacterLifeController>();
         body.heart = player.GetComponent<AudioSource>();
         body.blood_GUI = Add<GUITexture>("Blood");
         body.characterRenderer = player.GetComponent<MeshRenderer>();
         body.minLifeHeartBeat = 20;
-        holster = Under<GerenciaArma>(player, "Weapons").gameObject;
-        Under<PrimaryWeapon>(holster, "Beretta").weaponName = WEAPON_NAMES.Beretta;
-        Under<WhiteWeapon>(holster, "Faca").weaponName = WEAPON_NAMES.Faca;
-        foreach (Transform w in holster.transform)
-            w.GetComponent<MonoBehaviour>().GetType().GetField("weaponBone").SetValue(w.GetComponent<MonoBehaviour>(), w);
 
         spawn = Add<SpawnController>("Spawn");
         spawn.enabled = false;
@@ -87,18 +52,6 @@ public class StepLevel
         objectives.rewardGoldSecundaryObjective = new[] { 10, 20, 30 };
         objectives.rewardScoreSecundaryObjective = new[] { 1, 2, 3 };
         objectives.missionGoldReward = 100;
-    }
-
-    static void SaveWeapon(WEAPON_NAMES name, WEAPON_TYPE type)
-    {
-        WeaponData data = new WeaponData(13, type, name);
-        data.setEquippedWeapon(true);
-        WeaponData.SAVE_WEAPON_DATA(data, false);
-    }
-
-    public static GameObject Prefab(string path)
-    {
-        return Resources.Load<GameObject>(path);
     }
 
     public GameObject Add(string name, params Type[] types)
@@ -112,13 +65,6 @@ public class StepLevel
     public T Add<T>(string name) where T : Component
     {
         return Add(name).AddComponent<T>();
-    }
-
-    public static T Under<T>(GameObject parent, string name) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go.AddComponent<T>();
     }
 
     public ApplyVolumeSound Sound(string name)
@@ -197,7 +143,7 @@ public class MissionStepsTests : GameTest
         mission.messageCompleted = mission.messageBarrierDestroyed = StepLevel.Terms(1);
         mission.backgroundSound = level.Sound("Background");
         mission.alertZombiesSound = level.Sound("Alert");
-        mission.completedMissionDialog = StepLevel.Prefab("round/MissionConcluded");
+        mission.completedMissionDialog = Round.Prefab("round/MissionConcluded");
         barriers = new GameObject[4];
         for (int i = 0; i < 4; i++) barriers[i] = level.Add("Barrier" + i);
         mission.barrier1 = barriers[0]; mission.barrier2 = barriers[1];
@@ -291,7 +237,7 @@ public class MissionStepsTests : GameTest
         mission.barrierTransform = level.Add("Barrier").transform;
         mission.newPosBarrier = new Vector3(3, 0, 4);
         mission.blockBarrier = level.Add("Block");
-        mission.completedMission = StepLevel.Prefab("round/MissionConcluded");
+        mission.completedMission = Round.Prefab("round/MissionConcluded");
         mission.alertSound = level.Sound("Alert");
         mission.actionSound = level.Sound("Action");
         mission.backgroundSound = level.Sound("Background");
@@ -302,7 +248,7 @@ public class MissionStepsTests : GameTest
         first.next = second;
         second.last = first;
         mission.gapsController = level.Add<GAPSManager>("GAPS");
-        mission.gapsController.pathIndicator = StepLevel.Under<Transform>(mission.gapsController.gameObject, "Arrow").gameObject;
+        mission.gapsController.pathIndicator = UiTest.Ui<Transform>(mission.gapsController.gameObject, "Arrow").gameObject;
         mission.gapsController.centerIndicator = mission.gapsController.transform;
         mission.gapsController.firstWayPoint = first;
         level.Wake();

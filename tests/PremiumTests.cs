@@ -77,18 +77,7 @@ public class PremiumTests : GameTest
     StoreSystemController system;
     StoreObjectController[] items;
 
-    static T Child<T>(GameObject parent, string name) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go.AddComponent<T>();
-    }
-
-    static Button MakeButton(GameObject parent, string name)
-    {
-        Image image = Child<Image>(parent, name);
-        return image.gameObject.AddComponent<Button>();
-    }
+    static T Child<T>(GameObject parent, string name) where T : Component => StoreScene.Under(parent, name).AddComponent<T>();
 
     UserProfile OpenStore(string url, params StoreObjectController.ObjectType[] premiumItems)
     {
@@ -98,15 +87,7 @@ public class PremiumTests : GameTest
 
         GameObject root = new GameObject("store");
         root.SetActive(false);
-        InternetTestService ie = Child<InternetTestService>(root, "internet");
-        ie.urlTest = url;
-        InAppBillingService iab = Child<InAppBillingService>(root, "billing");
-        InAppBillingSynchronismService sync = Child<InAppBillingSynchronismService>(root, "sync");
-        sync.iabService = iab;
-        PremiumBillingController premium = Child<PremiumBillingController>(root, "premium");
-        premium.serviceIe = ie;
-        premium.inAppService = iab;
-        premium.sincService = sync;
+        StoreScene.Services(t => StoreScene.Under(root, t.Name).AddComponent(t), url, out InternetTestService ie);
 
         TranslateStoreDinamicButtons sprites = Child<TranslateStoreDinamicButtons>(root, "button sprites");
         sprites.language = new[] { SystemLanguage.English };
@@ -116,29 +97,7 @@ public class PremiumTests : GameTest
         system = Child<StoreSystemController>(root, "store system");
         system.ieService = ie;
         system.translateSprite = sprites;
-        system.leftButton = MakeButton(root, "left");
-        system.centerButton = MakeButton(root, "center");
-        system.rightButton = MakeButton(root, "right");
-        system.nextButton = MakeButton(root, "next");
-        system.previousButton = MakeButton(root, "previous");
-        system.topLeftText = Child<Text>(root, "top left");
-        system.centerBottomObjectText = Child<Text>(root, "center bottom");
-        system.nameObject = Child<Text>(root, "name");
-        system.priceText = Child<Text>(root, "price");
-        system.info1 = Child<Text>(root, "info1");
-        system.info2 = Child<Text>(root, "info2");
-        system.info3 = Child<Text>(root, "info3");
-        system.info4 = Child<Text>(root, "info4");
-        system.info5 = Child<Text>(root, "info5");
-        system.info6 = Child<Text>(root, "info6");
-        LayoutInfoText layout = Child<LayoutInfoText>(root, "layout");
-        layout.leftTop = system.info1;
-        layout.leftBottom = system.info2;
-        layout.centerTop = system.info3;
-        layout.centerBottom = system.info4;
-        layout.rightTop = system.info5;
-        layout.rightBottom = system.info6;
-        system.layoutTexts = layout;
+        StoreScene.Panel(system, root);
         TagController[] tags = new TagController[4];
         for (int i = 0; i < tags.Length; i++)
         {

@@ -41,40 +41,18 @@ public class Round
         GameObject camera = UiTest.Child(root, "Main Camera");
         camera.AddComponent<Camera>();
         SceneController s = r.scene = camera.AddComponent<SceneController>();
-        s.mode = mode;
-        s.missionType = mission;
-        s.maxSecondsToFinalizeScene = maxSeconds;
+        Prefabs(s, mode, mission, maxSeconds);
         s.dialog = Prefab("dialogs/Paper");
         s.messageDied = Prefab("round/YouDied");
         s.inventory = Prefab("round/Inventory");
-        s.resultDialog = Prefab("round/ResultDialog");
-        s.missionFailedDialog = Prefab("round/MissionFailed");
-        s.concludedObjectiveDialog = Prefab("round/ConcludedObjective");
-        s.shotExplosionParticle = s.bulletCollisionParticle = Prefab("round/Particle");
-        s.zombieSoundsManagerPrefab = Prefab("round/ZombieSounds");
-        s.DefensiveAttackBarrierSystemPrefab = Prefab("round/DefensiveBarrierSystem");
 
         GameObject hud = UiTest.Child(root, "HUD");
-        s.timeStatsText = r.time = UiTest.Ui<Text>(hud, "Time");
-        s.goldStatsText = r.gold = UiTest.Ui<Text>(hud, "Gold");
-        s.scoreStatsText = r.score = UiTest.Ui<Text>(hud, "Score");
-        s.killedZombieStatsText = r.kills = UiTest.Ui<Text>(hud, "Kills");
-        r.life = UiTest.Child(hud, "Life").AddComponent<ProgressBar>();
-        r.life.progress_bar = UiTest.Ui<Image>(r.life.gameObject, "Bar");
-        r.life.progress_text = UiTest.Ui<Text>(r.life.gameObject, "Text");
-        s.lifeProgressStats = r.life;
-        s.moveAnalog = UiTest.Child(hud, "MoveAnalog");
-        s.shotAnalog = UiTest.Child(hud, "ShotAnalog");
-        s.sideMenu = UiTest.Child(hud, "SideMenu");
-        s.pauseMenu = UiTest.Child(hud, "PauseButton");
-
-        StatsBarHandler bar = UiTest.Ui<StatsBarHandler>(hud, "StatsBar");
-        bar.statsText = Prefab("round/StatsText");
-        bar.statsPower = Prefab("round/StatsPower");
-        bar.statsLifeTransform = r.life.progress_bar.rectTransform;
-        bar.statsScoreTransform = r.score.rectTransform;
-        bar.statsGoldTransform = r.gold.rectTransform;
-        bar.statsKilledZombiesTransform = r.kills.rectTransform;
+        StatsBarHandler bar = Hud(s, hud);
+        r.time = s.timeStatsText;
+        r.gold = s.goldStatsText;
+        r.score = s.scoreStatsText;
+        r.kills = s.killedZombieStatsText;
+        r.life = s.lifeProgressStats;
         bar.infinityBullets = UiTest.Child(hud, "InfinityBullets");
         bar.structuralEngineering = UiTest.Child(hud, "StructuralEngineering");
 
@@ -100,21 +78,8 @@ public class Round
         r.buttons.reload = UiTest.Ui<Image>(UiTest.Child(r.buttons.gameObject, "ReloadButton"), "Icon").rectTransform;
         r.buttons.reloadGun = UiTest.Ui<Image>(UiTest.Child(r.buttons.gameObject, "ReloadGunButton"), "Icon").rectTransform;
 
-        r.player = UiTest.Child(root, "Player");
-        r.player.tag = "Player";
-        r.player.AddComponent<BoxCollider>();
-        r.player.AddComponent<Animation>();
-        PlayerPrincipalReference reference = r.player.AddComponent<PlayerPrincipalReference>();
-        reference.jogador = r.player;
-        reference.pointZombieFollow = new Transform[0];
-        GameObject holster = UiTest.Child(r.player, "Weapons");
-        holster.AddComponent<GerenciaArma>();
-        PrimaryWeapon pistol = UiTest.Ui<PrimaryWeapon>(holster, "Beretta");
-        pistol.weaponName = WEAPON_NAMES.Beretta;
-        pistol.weaponBone = pistol.transform;
-        WhiteWeapon knife = UiTest.Ui<WhiteWeapon>(holster, "Faca");
-        knife.weaponName = WEAPON_NAMES.Faca;
-        knife.weaponBone = knife.transform;
+        GameObject holster;
+        r.player = Player(root, out holster);
 
         if (level != null) level(root);
         root.SetActive(true);
@@ -122,9 +87,77 @@ public class Round
         return r;
     }
 
-    static GameObject Prefab(string path)
+    public static GameObject Prefab(string path)
     {
         return Resources.Load<GameObject>(path);
+    }
+
+    // The round's settings and the SceneController prefabs every level sets, from Resources/round.
+    public static void Prefabs(SceneController s, GAME_MODE mode, MissionTypes mission, float maxSeconds)
+    {
+        s.mode = mode;
+        s.missionType = mission;
+        s.maxSecondsToFinalizeScene = maxSeconds;
+        s.resultDialog = Prefab("round/ResultDialog");
+        s.missionFailedDialog = Prefab("round/MissionFailed");
+        s.concludedObjectiveDialog = Prefab("round/ConcludedObjective");
+        s.shotExplosionParticle = s.bulletCollisionParticle = Prefab("round/Particle");
+        s.zombieSoundsManagerPrefab = Prefab("round/ZombieSounds");
+        s.DefensiveAttackBarrierSystemPrefab = Prefab("round/DefensiveBarrierSystem");
+    }
+
+    // The stat texts, each made by `text` under its name.
+    public static void Texts(SceneController s, Func<string, Text> text)
+    {
+        s.timeStatsText = text("Time");
+        s.goldStatsText = text("Gold");
+        s.scoreStatsText = text("Score");
+        s.killedZombieStatsText = text("Kills");
+    }
+
+    // The HUD under `hud`: the stat texts, the life bar, the analogs and menus, and the StatsBar over them.
+    public static StatsBarHandler Hud(SceneController s, GameObject hud)
+    {
+        Texts(s, name => UiTest.Ui<Text>(hud, name));
+        ProgressBar life = s.lifeProgressStats = UiTest.Ui<ProgressBar>(hud, "Life");
+        life.progress_bar = UiTest.Ui<Image>(life.gameObject, "Bar");
+        life.progress_text = UiTest.Ui<Text>(life.gameObject, "Text");
+        s.moveAnalog = UiTest.Child(hud, "MoveAnalog");
+        s.shotAnalog = UiTest.Child(hud, "ShotAnalog");
+        s.sideMenu = UiTest.Child(hud, "SideMenu");
+        s.pauseMenu = UiTest.Child(hud, "PauseButton");
+
+        StatsBarHandler bar = UiTest.Ui<StatsBarHandler>(hud, "StatsBar");
+        bar.statsText = Prefab("round/StatsText");
+        bar.statsPower = Prefab("round/StatsPower");
+        bar.statsLifeTransform = life.progress_bar.rectTransform;
+        bar.statsScoreTransform = s.scoreStatsText.rectTransform;
+        bar.statsGoldTransform = s.goldStatsText.rectTransform;
+        bar.statsKilledZombiesTransform = s.killedZombieStatsText.rectTransform;
+        return bar;
+    }
+
+    // The player: tagged, its body and animation, its reference, and a holster with the Beretta and
+    // the knife; `extra` components go on before the reference.
+    public static GameObject Player(GameObject root, out GameObject holster, params Type[] extra)
+    {
+        GameObject player = UiTest.Child(root, "Player");
+        player.tag = "Player";
+        player.AddComponent<BoxCollider>();
+        player.AddComponent<Animation>();
+        foreach (Type t in extra) player.AddComponent(t);
+        PlayerPrincipalReference reference = player.AddComponent<PlayerPrincipalReference>();
+        reference.jogador = player;
+        reference.pointZombieFollow = new Transform[0];
+        holster = UiTest.Child(player, "Weapons");
+        holster.AddComponent<GerenciaArma>();
+        PrimaryWeapon pistol = UiTest.Ui<PrimaryWeapon>(holster, "Beretta");
+        pistol.weaponName = WEAPON_NAMES.Beretta;
+        pistol.weaponBone = pistol.transform;
+        WhiteWeapon knife = UiTest.Ui<WhiteWeapon>(holster, "Faca");
+        knife.weaponName = WEAPON_NAMES.Faca;
+        knife.weaponBone = knife.transform;
+        return player;
     }
 
     // The seconds of the round clock, in frames of 0.02 s.

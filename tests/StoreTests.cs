@@ -67,15 +67,7 @@ public class StoreScene
 
         // Premium services; the connection test goes to a closed local port, never out.
         GameObject services = Child("services");
-        InternetTestService ie = services.AddComponent<InternetTestService>();
-        ie.urlTest = "http://127.0.0.1:9/";
-        InAppBillingService iab = services.AddComponent<InAppBillingService>();
-        InAppBillingSynchronismService sinc = services.AddComponent<InAppBillingSynchronismService>();
-        sinc.iabService = iab;
-        premium = services.AddComponent<PremiumBillingController>();
-        premium.serviceIe = ie;
-        premium.inAppService = iab;
-        premium.sincService = sinc;
+        premium = Services(services.AddComponent, "http://127.0.0.1:9/", out InternetTestService ie);
 
         // The item panel.
         GameObject panel = Child("panel");
@@ -92,23 +84,7 @@ public class StoreScene
         system = panel.AddComponent<StoreSystemController>();
         system.translateSprite = tr;
         system.ieService = ie;
-        system.leftButton = UIButton(panel, "Left");
-        system.centerButton = UIButton(panel, "Center");
-        system.rightButton = UIButton(panel, "Right");
-        system.nextButton = UIButton(panel, "Next");
-        system.previousButton = UIButton(panel, "Previous");
-        system.topLeftText = UIText(panel, "TopLeft");
-        system.centerBottomObjectText = UIText(panel, "CenterBottom");
-        system.nameObject = UIText(panel, "Name");
-        system.priceText = UIText(panel, "Price");
-        LayoutInfoText layout = Child("layout", panel).AddComponent<LayoutInfoText>();
-        system.layoutTexts = layout;
-        layout.leftTop = system.info1 = UIText(panel, "Info1");
-        layout.leftBottom = system.info2 = UIText(panel, "Info2");
-        layout.centerTop = system.info3 = UIText(panel, "Info3");
-        layout.centerBottom = system.info4 = UIText(panel, "Info4");
-        layout.rightTop = system.info5 = UIText(panel, "Info5");
-        layout.rightBottom = system.info6 = UIText(panel, "Info6");
+        Panel(system, panel);
         system.equippedTag = Tag(panel, "Equipped", TRANSLATABLE_TERMS.Equipped);
         system.blockedTag = Tag(panel, "Blocked", TRANSLATABLE_TERMS.Need);
         system.purchasedTag = Tag(panel, "Purchased", TRANSLATABLE_TERMS.Purchased);
@@ -153,11 +129,50 @@ public class StoreScene
         Child("escape").AddComponent<EscapeManagerStoreMenu>();
     }
 
-    GameObject Child(string name, GameObject parent = null)
+    GameObject Child(string name, GameObject parent = null) => Under(parent ?? root, name);
+
+    public static GameObject Under(GameObject parent, string name)
     {
         GameObject go = new GameObject(name);
-        go.transform.SetParent((parent ?? root).transform);
+        go.transform.SetParent(parent.transform);
         return go;
+    }
+
+    // The premium services, each added by `add`, wired to each other; the connection test goes to url.
+    public static PremiumBillingController Services(Func<Type, Component> add, string url, out InternetTestService ie)
+    {
+        ie = (InternetTestService)add(typeof(InternetTestService));
+        ie.urlTest = url;
+        InAppBillingService iab = (InAppBillingService)add(typeof(InAppBillingService));
+        InAppBillingSynchronismService sinc = (InAppBillingSynchronismService)add(typeof(InAppBillingSynchronismService));
+        sinc.iabService = iab;
+        PremiumBillingController premium = (PremiumBillingController)add(typeof(PremiumBillingController));
+        premium.serviceIe = ie;
+        premium.inAppService = iab;
+        premium.sincService = sinc;
+        return premium;
+    }
+
+    // The item panel's buttons, texts and info layout under `panel`.
+    public static void Panel(StoreSystemController system, GameObject panel)
+    {
+        system.leftButton = UIButton(panel, "Left");
+        system.centerButton = UIButton(panel, "Center");
+        system.rightButton = UIButton(panel, "Right");
+        system.nextButton = UIButton(panel, "Next");
+        system.previousButton = UIButton(panel, "Previous");
+        system.topLeftText = UIText(panel, "TopLeft");
+        system.centerBottomObjectText = UIText(panel, "CenterBottom");
+        system.nameObject = UIText(panel, "Name");
+        system.priceText = UIText(panel, "Price");
+        LayoutInfoText layout = Under(panel, "layout").AddComponent<LayoutInfoText>();
+        system.layoutTexts = layout;
+        layout.leftTop = system.info1 = UIText(panel, "Info1");
+        layout.leftBottom = system.info2 = UIText(panel, "Info2");
+        layout.centerTop = system.info3 = UIText(panel, "Info3");
+        layout.centerBottom = system.info4 = UIText(panel, "Info4");
+        layout.rightTop = system.info5 = UIText(panel, "Info5");
+        layout.rightBottom = system.info6 = UIText(panel, "Info6");
     }
 
     static Sprite[] Sprites(string name, out Sprite english)
@@ -169,14 +184,14 @@ public class StoreScene
         return new[] { english, pt };
     }
 
-    Button UIButton(GameObject parent, string name)
+    static Button UIButton(GameObject parent, string name)
     {
-        GameObject go = Child(name, parent);
+        GameObject go = Under(parent, name);
         go.AddComponent<Image>();
         return go.AddComponent<Button>();
     }
 
-    Text UIText(GameObject parent, string name) => Child(name, parent).AddComponent<Text>();
+    static Text UIText(GameObject parent, string name) => Under(parent, name).AddComponent<Text>();
 
     TagController Tag(GameObject parent, string name, TRANSLATABLE_TERMS term)
     {

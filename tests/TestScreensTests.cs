@@ -11,7 +11,7 @@ public class TestScreensTests : GameTest
     {
         Engine.SetDisplay(1000, 600, 60);
         StepLevel level = new StepLevel(GAME_MODE.HISTORY, MissionTypes.INGRIVILLE_HISTORY_MISSION_ONE, 0);
-        level.scene.dialog = StepLevel.Prefab("dialogs/Paper");
+        level.scene.dialog = Round.Prefab("dialogs/Paper");
         TesteFollowTarget follow = level.Add<TesteFollowTarget>("LookHere");
         CallDialogExample dialogs = level.Add<CallDialogExample>("Dialogs");
         GUIText label = level.Add<GUIText>("M4");

@@ -123,7 +123,7 @@ public class TriggerTests : GameTest
         second.nextTrigger = new[] { forward };
         second.lastTrigger = new[] { back };
         GAPSManager gaps = level.Add<GAPSManager>("GAPS");
-        gaps.pathIndicator = StepLevel.Under<Transform>(gaps.gameObject, "Arrow").gameObject;
+        gaps.pathIndicator = UiTest.Ui<Transform>(gaps.gameObject, "Arrow").gameObject;
         gaps.centerIndicator = gaps.transform;
         gaps.firstWayPoint = first;
         level.Wake();

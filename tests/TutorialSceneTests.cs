@@ -16,9 +16,9 @@ public class TutorialSceneTests : GameTest
     {
         level = new StepLevel(GAME_MODE.HISTORY, MissionTypes.INGRIVILLE_TUTORIAL, 0);
         tutorial = level.Add<TutorialManager>("Tutorial");
-        GameObject picture = StepLevel.Prefab("round/Particle");
+        GameObject picture = Round.Prefab("round/Particle");
         tutorial.guideClosePrefab = tutorial.movementAnalogicPrefab = tutorial.shotAnalogicPrefab = picture;
-        tutorial.pointPlayer = tutorial.pointPlayerLarge = StepLevel.Prefab("round/TutorialPoint");
+        tutorial.pointPlayer = tutorial.pointPlayerLarge = Round.Prefab("round/TutorialPoint");
         tutorial.positionSpawnPoint = level.Add("Spawn1").transform;
         tutorial.positionSpawnPoint2 = level.Add("Spawn2").transform;
         tutorial.zumbiAgarrador = level.Add("Grabber");
@@ -45,7 +45,7 @@ public class TutorialSceneTests : GameTest
             if (i > 0) { wps[i - 1].next = wps[i]; wps[i].last = wps[i - 1]; }
         }
         tutorial.gaps = level.Add<GAPSManager>("GAPS");
-        tutorial.gaps.pathIndicator = StepLevel.Under<Transform>(tutorial.gaps.gameObject, "Arrow").gameObject;
+        tutorial.gaps.pathIndicator = UiTest.Ui<Transform>(tutorial.gaps.gameObject, "Arrow").gameObject;
         tutorial.gaps.centerIndicator = tutorial.gaps.transform;
         tutorial.gaps.firstWayPoint = wps[0];
         level.Wake();

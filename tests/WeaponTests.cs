@@ -77,10 +77,7 @@ class KRound
         AudioClip[] one = { Clip("zombie", 0.5f) };
         zs.zombieAttackSounds = zs.zombieDieSounds = zs.zombieHitSounds = zs.zombieStaySounds = zs.zombieLookPlayerSounds = one;
         scene.zombieSoundsManagerPrefab = sounds;
-        scene.timeStatsText = UI<Text>("time");
-        scene.goldStatsText = UI<Text>("gold");
-        scene.scoreStatsText = UI<Text>("score");
-        scene.killedZombieStatsText = UI<Text>("kills");
+        Round.Texts(scene, UI<Text>);
         GameObject lifeBar = Sleeping("lifeBar");
         scene.lifeProgressStats = Bar(lifeBar);
         lifeBar.SetActive(true);
