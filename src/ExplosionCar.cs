@@ -36,7 +36,7 @@ public class ExplosionCar : MonoBehaviour, IShotable
 		myRenderer = gameObject.GetComponent<Renderer>();
 		actualColorCar = myRenderer.material.color;
 		lifeBar.setLife (life);
-		damageLife = !infinityLife;
+		damageLife = damageLife && !infinityLife;
 		
 		string s = gameObject.GetComponent<Renderer>().name;
 
