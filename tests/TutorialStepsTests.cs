@@ -21,11 +21,11 @@ public class TutorialStepsTests : GameTest
     {
         level = new StepLevel(GAME_MODE.HISTORY, MissionTypes.INGRIVILLE_TUTORIAL, 0);
         tutorial = level.Add<TutorialManager>("Tutorial");
-        GameObject picture = StepLevel.Prefab("round/Particle");
+        GameObject picture = Round.Prefab("round/Particle");
         tutorial.guideClosePrefab = tutorial.movementAnalogicPrefab = tutorial.shotAnalogicPrefab = picture;
         tutorial.statsBarPrefab = tutorial.weaponInfoPrefab = tutorial.reloadWeaponPrefab = picture;
         tutorial.sideMenuPrefab = tutorial.powerSideMenuPrefab = tutorial.inventorySideMenuPrefab = tutorial.objectivesSideMenuPrefab = picture;
-        tutorial.pointPlayer = tutorial.pointPlayerLarge = StepLevel.Prefab("round/TutorialPoint");
+        tutorial.pointPlayer = tutorial.pointPlayerLarge = Round.Prefab("round/TutorialPoint");
         tutorial.positionSpawnPoint = level.Add("Spawn1").transform;
         tutorial.positionSpawnPoint2 = level.Add("Spawn2").transform;
         tutorial.positionSpawnPoint3 = level.Add("Spawn3").transform;
@@ -38,10 +38,10 @@ public class TutorialStepsTests : GameTest
         GameObject house = level.Add("House", typeof(BoxCollider));   // one door to search, the score item in it
         house.transform.position = new Vector3(0, 1, 1.5f);
         tutorial.houseRummage = house.AddComponent<RummageSystem>();
-        tutorial.houseRummage.parentHouses = new[] { StepLevel.Under<Transform>(house, "Door") };
+        tutorial.houseRummage.parentHouses = new[] { UiTest.Ui<Transform>(house, "Door") };
         tutorial.houseRummage.parentHouses[0].position = new Vector3(-0.5f, 1, 1f);
         tutorial.houseRummage.searched = new byte[0];
-        tutorial.houseRummage.fixedItemObject = new[] { StepLevel.Prefab("round/TutorialPoint") };
+        tutorial.houseRummage.fixedItemObject = new[] { Round.Prefab("round/TutorialPoint") };
         tutorial.houseRummage.keyStats = new[] { "" };
         house.AddComponent<RummageNextStep>();
         GameObject button = Asset("SearchButton", typeof(BoxCollider), typeof(SearchButtonController));
@@ -55,7 +55,7 @@ public class TutorialStepsTests : GameTest
         tutorial.carExplode = car.AddComponent<ExplosionCar>();
         tutorial.carExplode.lifeBar = car.AddComponent<LifeBarController>();
         tutorial.carExplode.lifeBar.lifeBar = car.GetComponent<LineRenderer>();
-        tutorial.carExplode.explosionParticle = StepLevel.Prefab("round/Particle");
+        tutorial.carExplode.explosionParticle = Round.Prefab("round/Particle");
         tutorial.carExplode.destroyedCar = Asset("Wreck");
         car.AddComponent<CarExplodeNextStep>();
         tutorial.endPanel = level.Add<Image>("EndPanel");
@@ -65,12 +65,12 @@ public class TutorialStepsTests : GameTest
         BarrierController wall = barrier.AddComponent<BarrierController>();
         wall.renderObj = new Renderer[] { barrier.GetComponent<MeshRenderer>() };
         wall.repairParticle = barrier.GetComponent<EllipsoidParticleEmitter>();
-        wall.dustParticle = StepLevel.Prefab("round/Particle");
+        wall.dustParticle = Round.Prefab("round/Particle");
         wall.destroyedBarrier = Asset("BrokenBarrier");
         wall.instantiatePosY = barrier.transform;
         level.Add<BarrierDestroyNextStep>("BarrierStep").myBarrier = wall;
         tutorial.gaps = level.Add<GAPSManager>("GAPS");
-        tutorial.gaps.pathIndicator = StepLevel.Under<Transform>(tutorial.gaps.gameObject, "Arrow").gameObject;
+        tutorial.gaps.pathIndicator = UiTest.Ui<Transform>(tutorial.gaps.gameObject, "Arrow").gameObject;
         tutorial.gaps.centerIndicator = tutorial.gaps.transform;
         GAPSWayPoint last = null;
         for (int i = 0; i < 6; i++)
@@ -83,13 +83,13 @@ public class TutorialStepsTests : GameTest
         }
 
         PlayerPrincipalReference body = level.player.GetComponent<PlayerPrincipalReference>();
-        body.pointZombieFollow = new[] { StepLevel.Under<Transform>(level.player, "Follow") };   // where zombies close in
+        body.pointZombieFollow = new[] { UiTest.Ui<Transform>(level.player, "Follow") };   // where zombies close in
         GameObject sounds = Asset("ZombieSounds", typeof(ZombieSoundsManager));
         ZombieSoundsManager zs = sounds.GetComponent<ZombieSoundsManager>();
         zs.zombieAttackSounds = zs.zombieDieSounds = zs.zombieHitSounds = zs.zombieStaySounds = zs.zombieLookPlayerSounds = new[] { KRound.Clip("zombie", 0.5f) };
         level.scene.zombieSoundsManagerPrefab = sounds;
         level.Add("Blood", typeof(EllipsoidParticleEmitter), typeof(BloodController));
-        GameObject money = StepLevel.Prefab("round/TutorialPoint");
+        GameObject money = Round.Prefab("round/TutorialPoint");
         level.spawn.itens = new[] { money, money };      // the first is the primary cartridge, cut without a primary weapon
         level.spawn.itemLevelAppearence = new[] { levelAppearanceItem.Comum, levelAppearanceItem.Comum };
         level.spawn.itemLA_Comum = 1;
@@ -106,18 +106,18 @@ public class TutorialStepsTests : GameTest
         pushed.pushedButtonR = level.Add<GUITexture>("PushR");
         pushed.hideButtons = new GUITexture[0];
         GameObject bar = Asset("PushedProgress");
-        bar.AddComponent<ProgressBar>().progress_bar = StepLevel.Under<Image>(bar, "Bar");
+        bar.AddComponent<ProgressBar>().progress_bar = UiTest.Ui<Image>(bar, "Bar");
         bar.GetComponent<ProgressBar>().progress_bar.gameObject.AddComponent<ScaleEffectTrigger>();
         level.scene.pushedProgress = bar;
         Arm();
         SideMenuManager menu = level.scene.sideMenu.AddComponent<SideMenuManager>();   // the side menu and its arrow button
-        arrow = StepLevel.Under<Button>(level.scene.sideMenu, "ArrowButton");
+        arrow = UiTest.Ui<Button>(level.scene.sideMenu, "ArrowButton");
         arrow.onClick.AddListener(menu.changeStatus);
-        menu.arrowSideMenu = StepLevel.Under<Image>(arrow.gameObject, "Arrow").rectTransform;
-        menu.backgroundMenu = StepLevel.Under<Image>(level.scene.sideMenu, "Background").rectTransform;
-        menu.powerButton = StepLevel.Under<Button>(level.scene.sideMenu, "Power");
-        menu.inventoryButton = StepLevel.Under<Button>(level.scene.sideMenu, "Inventory");
-        menu.objectiveButton = StepLevel.Under<Button>(level.scene.sideMenu, "Objectives");
+        menu.arrowSideMenu = UiTest.Ui<Image>(arrow.gameObject, "Arrow").rectTransform;
+        menu.backgroundMenu = UiTest.Ui<Image>(level.scene.sideMenu, "Background").rectTransform;
+        menu.powerButton = UiTest.Ui<Button>(level.scene.sideMenu, "Power");
+        menu.inventoryButton = UiTest.Ui<Button>(level.scene.sideMenu, "Inventory");
+        menu.objectiveButton = UiTest.Ui<Button>(level.scene.sideMenu, "Objectives");
         menu.posXOpened = 100; menu.posXClosed = -100;
         level.scene.sideMenu.AddComponent<SideMenuNextStep>();
         GameObject grabber = KZombie.Make(null, new Vector3(0, 0, 3), ZumbiController.behaviorZombie.Peaceful);
@@ -140,13 +140,13 @@ public class TutorialStepsTests : GameTest
         holster.enabled = false;                        // the weapon image on the HUD is the one in use
         GameObject hud = level.Add("WeaponButton", typeof(AudioSource));
         weapons = hud.AddComponent<GerenciaArma>();
-        weapons.weaponIconImage = StepLevel.Under<Image>(hud, "Icon");
-        weapons.actualBullets = StepLevel.Under<Text>(hud, "Actual");
-        weapons.remainderBullets = StepLevel.Under<Text>(hud, "Reserve");
-        weapons.separatorBullets = StepLevel.Under<Text>(hud, "Separator");
+        weapons.weaponIconImage = UiTest.Ui<Image>(hud, "Icon");
+        weapons.actualBullets = UiTest.Ui<Text>(hud, "Actual");
+        weapons.remainderBullets = UiTest.Ui<Text>(hud, "Reserve");
+        weapons.separatorBullets = UiTest.Ui<Text>(hud, "Separator");
         hud.AddComponent<ChangeWeaponNextStep>();
         level.Add<BulletList>("Bullets");
-        Transform hand = StepLevel.Under<Transform>(level.player, "Hand"), spine = StepLevel.Under<Transform>(level.player, "Spine");
+        Transform hand = UiTest.Ui<Transform>(level.player, "Hand"), spine = UiTest.Ui<Transform>(level.player, "Spine");
         PrimaryWeapon gun = holster.GetComponentInChildren<PrimaryWeapon>(true);
         gun.gameObject.AddComponent<AudioSource>();
         gun.personHand = hand; gun.spineBone = gun.rootBone = spine;
