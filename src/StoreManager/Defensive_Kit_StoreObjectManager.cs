@@ -39,7 +39,7 @@ namespace StoreManager{
 				
 				UserPurchase purchased = player.getPurchasesSearcher()[Billing.Items.DEFENSIVE_KIT];
 				
-				// Any state other than EQUIPABLE hides Buy and turns on the purchased tag.
+				// Any state other than CONSUMED hides Buy and turns on the purchased tag.
 				if(purchased.state == UserPurchaseState.CONSUMED){
 					format.setLeftButton(StoreFormatMenu.ButtonsType.Buy);
 				}else{

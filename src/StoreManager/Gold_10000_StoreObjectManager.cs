@@ -49,7 +49,7 @@ namespace StoreManager
 
 				GALRORAProfile.UserPurchase purchased=profile.getPurchasesSearcher()[Billing.Items.GOLD_10000];
 
-				// Buy is offered only while the state is NotBought; any other state swaps it for
+				// Buy is offered only while the state is CONSUMED; any other state swaps it for
 				// the purchased tag.
 				if(purchased.state==GALRORAProfile.UserPurchaseState.CONSUMED){
 

@@ -40,7 +40,7 @@ namespace StoreManager{
 				
 				UserPurchase purchased = player.getPurchasesSearcher()[Billing.Items.INVESTMENT_KIT];
 				
-				// A state other than EQUIPABLE counts as owned: Buy is hidden and the purchased
+				// A state other than CONSUMED counts as owned: Buy is hidden and the purchased
 				// tag turns on.
 				if(purchased.state == UserPurchaseState.CONSUMED){
 					format.setLeftButton(StoreFormatMenu.ButtonsType.Buy);
