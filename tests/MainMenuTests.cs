@@ -280,29 +280,6 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void StoreGuideEndSavesStoreTutorialDone()
-    {
-        GameObject go = new GameObject("StoreGuide");
-        go.SetActive(false);
-        GuidePositioner guide = go.AddComponent<GuidePositioner>();
-        guide.typeGuide = GuideType.STORE;
-        guide.positions = new[] { Add<RectTransform>("Step") };
-        guide.terms = new[] { TRANSLATABLE_TERMS.Guide_store_weapon_1 };
-        guide.options = new[] { GuideOptionPointing.TOP };
-        guide.dialog = Add<RectTransform>("Dialog");
-        guide.dialogText = Add<Text>("Text");
-        go.SetActive(true);
-        Engine.Frame();
-
-        guide.clickNext();
-        Engine.Frame();
-
-        Assert.True(guide == null);
-        Assert.True(Saved().getStoreTutorialDone());
-        Assert.False(SceneLoadFunctions.existDialog);
-    }
-
-    [Fact]
     public void DecliningTheTutorialMarksAllThreeDone()
     {
         TutorialPrefabs();

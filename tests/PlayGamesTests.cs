@@ -142,21 +142,31 @@ public class PlayGamesTests : GameTest
     }
 
     [Fact]
-    public void DashboardShowsThePlayerAndSignsOutAfterConfirmation()
+    public void BadgeOpensTheDashboardWhichShowsThePlayerAndSignsOutAfterConfirmation()
     {
         SplashSignIn();
-        GameObject go = new GameObject("DashBoard");
-        go.SetActive(false);
-        PlayGamesDashBoardDialog dash = go.AddComponent<PlayGamesDashBoardDialog>();
-        dash.userName = Make("Name").AddComponent<Text>();
-        dash.userAvatar = Make("Avatar").AddComponent<RawImage>();
-        dash.loadAvatarImage = Make("Loading").AddComponent<Image>();
-        dash.loadAvatarImageProblem = Make("Problem").AddComponent<Image>();
-        go.SetActive(true);
+        PlayGamesDashBoard badge = Make("Badge").AddComponent<PlayGamesDashBoard>();
+        badge.online = Make("Online").AddComponent<Text>();
+        badge.offline = Make("Offline").AddComponent<Text>();
+        badge.dashBoard = Resources.Load<GameObject>("menu/PlayGames_DashBoard");
+        badge.onClick();
         Engine.Frame();
+        PlayGamesDashBoardDialog dash = UnityEngine.Object.FindObjectOfType<PlayGamesDashBoardDialog>();
         Assert.Equal(PlayGamesAccess.getInstance().getUserName(), dash.userName.text);
         Assert.NotEqual("", dash.userName.text);
+        Assert.True(SceneLoadFunctions.existDialog);
 
+        dash.onClickAchievement();   // the platform's own UI, not the "not accessible" notice
+        Engine.Frames(600);          // no avatar from the stand-in: the problem image after 10 s
+        Assert.Null(OpenDialog(DIALOG_TYPE.Notification));
+        Assert.True(dash.loadAvatarImageProblem.gameObject.activeSelf);
+        Assert.True(dash.loadAvatarImage == null);
+
+        dash.onClickLogOff();
+        Engine.Frame();
+        OpenDialog(DIALOG_TYPE.Confirmation).onClickButton2();
+        Engine.Frame();
+        Assert.True(PlayGamesAccess.getInstance().getSign());
         dash.onClickLogOff();
         Engine.Frame();
         OpenDialog(DIALOG_TYPE.Confirmation).onClickButton1();
@@ -165,6 +175,8 @@ public class PlayGamesTests : GameTest
         Assert.False(PlayGamesAccess.getInstance().getSign());
         Assert.False(SGBD.getMetadata().getLogged());
         Assert.True(dash == null);
+        Assert.False(SceneLoadFunctions.existDialog);
+        Assert.Empty(Engine.Exceptions);
     }
 
     [Fact]

@@ -25,20 +25,22 @@ public class StoreScene
     public UpgradeCategoryController upgrades;
     public StoreSubMenuObject[] subMenus = new StoreSubMenuObject[3];
     public StoreCategoryController[] categories = new StoreCategoryController[3];
-    public GameObject panelInfoPremium, guideStore;
+    public GameObject panelInfoPremium;
     public Sprite buySprite, equipSprite, upgradesSprite, bulletsSprite, useSprite, activateSprite, deactivateSprite, returnSprite;
 
     readonly GameObject root;
 
     public static UserProfile Profile => UserProfilerLoader.instance.getUserProfile();
 
-    // weapons: menu 0; items: menu 1 (the medicine when none is given); menu 2 (premium) holds one
-    // gold pack.
-    public static StoreScene Build(long gold, ObjectType[] weapons, ObjectType[] items, bool startFrame = true)
+    // weapons: menu 0's first tab; items: menu 1 (the medicine when none is given); menu 2
+    // (premium) holds one gold pack in its first tab. A first visit (tutorial not done) runs the
+    // store guide.
+    public static StoreScene Build(long gold, ObjectType[] weapons, ObjectType[] items, bool startFrame = true, bool storeTutorialDone = true)
     {
         if (items.Length == 0) items = new[] { ObjectType.Remedio };
         // Left by the splash and the main menu.
         Loader(gold);
+        SGBD.getMetadata().setStoreTutorialDone(storeTutorialDone);
         StoreScene s = new StoreScene(weapons, items);
         s.root.SetActive(true);
         if (startFrame) Engine.Frame();
@@ -97,8 +99,12 @@ public class StoreScene
         upgrades.typeStoreObject = UpgradeOrder;
         upgrades.storeObjects = UpgradeOrder.Select(u => Item(up, (ObjectType)Enum.Parse(typeof(ObjectType), u == WEAPON_UPGRADES.Bullets_I ? "Bullet_I" : u == WEAPON_UPGRADES.Bullets_II ? "Bullet_II" : u.ToString()))).ToArray();
 
-        // Sub menus and their carousels, then the menu bar (its Start reads the sub menus').
-        ObjectType[][] content = { weapons, items, new[] { ObjectType.Gold_10000 } };
+        // Sub menus, one tab and carousel per category (weapons: the given ones, a secondary, a
+        // white; premium: gold, kits, ads), then the menu bar (its Start reads the sub menus').
+        ObjectType[][][] content = {
+            new[] { weapons, new[] { ObjectType.Glock_G25 }, new[] { ObjectType.Taco_Golfe } },
+            new[] { items },
+            new[] { new[] { ObjectType.Gold_10000 }, new[] { ObjectType.Aprendizado_Kit }, new[] { ObjectType.Remove_ADS } } };
         for (int m = 0; m < 3; m++)
         {
             GameObject sm = Child("submenu" + m);
@@ -107,14 +113,18 @@ public class StoreScene
             StoreSubMenuController smc = sm.AddComponent<StoreSubMenuController>();
             subMenus[m].subMenuController = smc;
             smc.hitColor = Color.red;
-            smc.buttonsImage = new[] { Child("tab", sm).AddComponent<Image>() };
+            smc.buttonsImage = content[m].Select((_, t) => Child("tab" + t, sm).AddComponent<Image>()).ToArray();
             UIText(sm, "label");
-            GameObject cat = Child("category" + m, sm);
-            categories[m] = cat.AddComponent<StoreCategoryController>();
-            Carousel(categories[m], cat);
-            categories[m].selectEquipped = m == 0;
-            categories[m].storeObjects = content[m].Select(t => Item(cat, t)).ToArray();
-            smc.categoryController = new[] { categories[m] };
+            smc.categoryController = content[m].Select((tab, t) =>
+            {
+                GameObject cat = Child("category" + m + t, sm);
+                StoreCategoryController c = cat.AddComponent<StoreCategoryController>();
+                Carousel(c, cat);
+                c.selectEquipped = m == 0;
+                c.storeObjects = tab.Select(o => Item(cat, o)).ToArray();
+                return c;
+            }).ToArray();
+            categories[m] = smc.categoryController[0];
         }
 
         GameObject bar = Child("menuBar");
@@ -123,9 +133,8 @@ public class StoreScene
         menu.buttonsImage = Enumerable.Range(0, 3).Select(i => Child("button" + i, bar).AddComponent<Image>()).ToArray();
         menu.subMenus = subMenus;
         panelInfoPremium = Child("panelInfoPremium", bar);
-        guideStore = Child("guideStorePrefab", bar);
         menu.panelInfoPremium = panelInfoPremium;
-        menu.guideStore = guideStore;
+        menu.guideStore = Resources.Load<GameObject>("store/Guide_Store");
         Child("escape").AddComponent<EscapeManagerStoreMenu>();
     }
 
@@ -255,6 +264,8 @@ public class StoreTests : GameTest
 {
     static readonly ObjectType[] Weapons = { ObjectType.AK47, ObjectType.Beretta, ObjectType.Faca, ObjectType.Machado, ObjectType.Uzi };
 
+    static string T(TRANSLATABLE_TERMS term) => TranslatorFactory.getTranslater().getTerm(term);
+
     static void OwnBerettaAndKnife()
     {
         // What the first run saves (J1): the Beretta equipped and the knife.
@@ -270,7 +281,6 @@ public class StoreTests : GameTest
     public void J14_StoreNavigationRendersTheSelectedItemAndLeavesToTheCaller()
     {
         OwnBerettaAndKnife();
-        SGBD.getMetadata().setStoreTutorialDone(true);
         StoreScene s = StoreScene.Build(10000, Weapons, new[] { ObjectType.Remedio, ObjectType.Bolsa_Pequena });
         Assert.Empty(Engine.Exceptions);
 
@@ -314,6 +324,37 @@ public class StoreTests : GameTest
         StoreScene.Dialog(DIALOG_TYPE.Confirmation).onClickButton1();
         Engine.Frames(2);
         Assert.Equal((int)TagUtils.SceneIndexes.SELECT_MISSION, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void J14_FirstVisitRunsTheStoreGuideWhoseStepsMoveTheTabsAndSaveItDone()
+    {
+        OwnBerettaAndKnife();
+        StoreScene s = StoreScene.Build(10000, Weapons, new ObjectType[0], storeTutorialDone: false);
+        GuidePositioner guide = UnityEngine.Object.FindObjectOfType<GuidePositioner>();
+        Assert.Equal(T(TRANSLATABLE_TERMS.Guide_store_weapon_1), guide.dialogText.text);
+
+        // The menu and tab shown after each Next; the guide's terms follow in their enum order.
+        int[] menus = { 0, 0, 0, 0, 0, 1, 1, 1, 1, 1, 2, 2, 2, 2 };
+        int[] tabs = { 0, 0, 0, 1, 2, 0, 0, 0, 0, 0, 0, 0, 1, 2 };
+        for (int step = 0; step < menus.Length; step++)
+        {
+            guide.clickNext();
+            Engine.Frame();
+            Assert.Equal(T(TRANSLATABLE_TERMS.Guide_store_weapon_1 + step + 1), guide.dialogText.text);
+            Assert.Equal(menus[step], s.menu.selectIndex);
+            Assert.Same(s.subMenus[menus[step]].subMenuController.categoryController[tabs[step]], s.system.getCategoryController());
+        }
+
+        // The last Next returns to the first tab, shows the closing message and saves the flag.
+        guide.clickNext();
+        Engine.Frame();
+        Assert.True(guide == null);
+        Assert.Equal(0, s.menu.selectIndex);
+        Assert.Same(s.categories[0], s.system.getCategoryController());
+        Assert.Equal(T(TRANSLATABLE_TERMS.Tutorial_guide_final_message), StoreScene.Dialog(DIALOG_TYPE.Notification).dialogText.text);
+        Assert.True(((MetadataContainer)ExtensibleMarkupSerial.deSerialize(PlayerPrefs.GetString("galrora.MetaData.meta.data"), typeof(MetadataContainer))).getStoreTutorialDone());
         Assert.Empty(Engine.Exceptions);
     }
 
