@@ -360,12 +360,10 @@ public class KitRemedioAction : ItemSceneBase {
 		
 		if ((stats.life < SceneController.maxLife) && stats.life > 0) {
 			float over = SceneController.maxLife - stats.life;
-			// Recovery is capped at 45, but life itself rises by the full 45, so near full health
-			// it can end above the maximum: at 90 of 100 it records 10 and sets 135.
 			over = over < 45 ? over : 45;
 			stats.addAmountLifeRecovery(over);
 			
-			stats.life = stats.life + 45;
+			stats.life = stats.life + over;
 			return OK_APPLY;
 		} else {
 			return DO_NOTHING;
@@ -381,11 +379,10 @@ public class RemedioAction : ItemSceneBase {
 		if ((stats.life < SceneController.maxLife) && stats.life > 0) {
 			
 			float over = SceneController.maxLife - stats.life;
-			// Same as the kit with 15: at 95 of 100 it records 5 and life becomes 110.
 			over = over < 15 ? over : 15;
 			stats.addAmountLifeRecovery(over);
 			
-			stats.life = stats.life + 15;
+			stats.life = stats.life + over;
 			return OK_APPLY;
 		} else {
 			return DO_NOTHING;

@@ -15,6 +15,7 @@ public class RummagePointTrigger : TriggerManager
 		((MissionSixManager)MissionSixManager.instance).rummagePointEnter ();
 		if (car != null) {
 			car.infinityLife = false;
+			car.setDamageLife(true);
 		}
 	}
 }

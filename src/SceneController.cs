@@ -646,8 +646,8 @@ public class SceneController : MonoBehaviour
 
     /// <summary>
     /// Replaces stats with newStats after applying regeneration and scaling the gain against the
-    /// old stats. Both coefficients are added to the base, not multiplied. Example: a gain of 10
-    /// with D=1 and P=1 gives +20. addItem's instant path multiplies them instead.
+    /// old stats. The coefficients combine additively with 1 subtracted, as SceneStats' effective
+    /// ones do. Example: a gain of 10 with D=1 and P=1 gives +10. addItem's instant path multiplies them instead.
     /// </summary>
     private void internalBinder(SceneStats newStats)
     {
@@ -661,14 +661,12 @@ public class SceneController : MonoBehaviour
         // calcula coeficiente de score
         float valScore = newStats.score - stats.score;
         newStats.score = stats.score;
-        newStats.score += (valScore * newStats.D_scoreCoeficient);
-        newStats.score += (valScore * newStats.P_scoreCoeficient);
+        newStats.score += (valScore * (newStats.D_scoreCoeficient + newStats.P_scoreCoeficient - 1f));
 
         // calcula coeficiente de ouro
         float valGold = newStats.gold - stats.gold;
         newStats.gold = stats.gold;
-        newStats.gold += (valGold * newStats.D_goldCoeficient);
-        newStats.gold += (valGold * newStats.P_goldCoeficient);
+        newStats.gold += (valGold * (newStats.D_goldCoeficient + newStats.P_goldCoeficient - 1f));
 
         // troca o valor principal guardado na cena para o updated
         lock (stats)

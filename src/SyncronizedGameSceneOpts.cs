@@ -66,8 +66,8 @@ public class SyncronizedGameSceneOpts : MonoBehaviour
 	}
 
 	public void resetValuesElements(){
-		// Discards unsaved edits in the controls by reloading from the settings data.
-		Config.ConfigurationData data = SettingsController.instance.getSettingsData ();
+		// Discards unsaved edits in the controls and the data by reloading the saved settings.
+		Config.ConfigurationData data = SettingsController.instance.resetData ();
 		setValuesToElements (data);
 		SettingsController.instance.changedValue ();
 	}

@@ -19,9 +19,8 @@ public static class UtilsClass {
 		fromV = fromV - orig;
 		toV = toV - orig;
 		
-		// Any point with equal x and y, including the origin itself, returns 0 before any
-		// division. This avoids dividing by a zero length.
-		if(toV.x == toV.y) {
+		// The origin itself returns 0 before any division. This avoids dividing by a zero length.
+		if(toV.x == 0 && toV.y == 0) {
 			return 0;
 		}
 		
@@ -77,7 +76,7 @@ public static class UtilsClass {
 		fromV = fromV - orig;
 		toV = toV - orig;
 		
-		if(toV.x == toV.z) {
+		if(toV.x == 0 && toV.z == 0) {
 			return 0;
 		}
 		

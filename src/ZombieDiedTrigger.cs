@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Advances the tutorial exactly once when the zombie on the same object reaches zero life.
+/// Advances the tutorial exactly once when the zombie on the same object dies (below 1 life, its own rule).
 /// </summary>
 public class ZombieDiedTrigger : MonoBehaviour {
 
@@ -16,7 +16,7 @@ public class ZombieDiedTrigger : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (controller.getLife() <= 0)
+		if (controller.getLife() < 1)
 		{
 			TutorialManager.instance.nextStep();
 			// Removing only this component stops a second nextStep on later frames while the

@@ -278,6 +278,42 @@ public class MissionStepsTests : GameTest
         Assert.Empty(Engine.Exceptions);
     }
 
+    [Fact]
+    public void MissionSixCarTakesDamageOnceItsRummagePointIsReached()
+    {
+        StepLevel level = new StepLevel(GAME_MODE.HISTORY, MissionTypes.INGRIVILLE_HISTORY_MISSION_SIX, 0);
+        MissionSixManager mission = level.Add<MissionSixManager>("Steps");
+        mission.beginMessage = mission.rummageMessage1 = mission.rummageMessage2 = mission.rummageMessage3 = StepLevel.Terms(1);
+        GameObject body = level.Add("Car", typeof(BoxCollider), typeof(MeshRenderer), typeof(LineRenderer));
+        ExplosionCar car = body.AddComponent<ExplosionCar>();
+        car.infinityLife = true;
+        car.lifeBar = body.AddComponent<LifeBarController>();
+        car.lifeBar.lifeBar = body.GetComponent<LineRenderer>();
+        RummagePointTrigger point = StepLevel.Trigger<RummagePointTrigger>("Player", "", true, t => t.car = car);
+        point.gameObject.SetActive(false);
+        mission.rummagePoints = new[] { point.gameObject, level.Add("NextPoint") };
+        mission.rummagePoints[1].SetActive(false);
+        mission.wpRummagePoints = new[] { level.Add<GAPSWayPoint>("WP1"), level.Add<GAPSWayPoint>("WP2") };
+        mission.wpShelter = level.Add<GAPSWayPoint>("Shelter");
+        foreach (GAPSWayPoint wp in new[] { mission.wpShelter, mission.wpRummagePoints[0], mission.wpRummagePoints[1] }) wp.point = wp.transform;
+        mission.gapsController = level.Add<GAPSManager>("GAPS");
+        mission.gapsController.pathIndicator = UiTest.Ui<Transform>(mission.gapsController.gameObject, "Arrow").gameObject;
+        mission.gapsController.centerIndicator = mission.gapsController.transform;
+        mission.gapsController.firstWayPoint = mission.wpShelter;
+        level.Wake();
+
+        level.StartTrigger();
+        StepLevel.Seconds(5.5f);
+        Assert.Equal(3, Step(mission));
+        float full = car.getLife();
+        car.onHit(120, body.transform.position, Vector3.forward);
+        Assert.Equal(full, car.getLife());
+        level.Enter(point.gameObject);
+        car.onHit(120, body.transform.position, Vector3.forward);
+        Assert.Equal(full - 120, car.getLife());
+        Assert.Empty(Engine.Exceptions);
+    }
+
     static GameObject NextStepTrigger(StepLevel level)
     {
         GameObject go = StepLevel.Trigger<TriggerManager>("Player", "StepManagerNextStep", true).gameObject;

@@ -69,6 +69,20 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
+    public void StickHeldOnAnExactDiagonalMovesAlongIt()
+    {
+        KRound r = new KRound();
+        Engine.Frame();
+        Vector3 start = r.player.transform.position;
+        Engine.SetTouches(Stick(TouchPhase.Began, 0, 0));
+        Engine.Frame();
+        for (int i = 0; i < 25; i++) { Engine.SetTouches(Stick(TouchPhase.Moved, -60, -60)); Engine.Frame(); }
+        Vector3 moved = r.player.transform.position - start;
+        Assert.True(moved.z < -0.3f);                       // down-left, not forward
+        Assert.Equal(moved.z, moved.x, 2);
+    }
+
+    [Fact]
     public void RoadBlockAheadStopsTheStick()
     {
         KRound r = new KRound();

@@ -425,6 +425,41 @@ public class RoundTests : GameTest
     }
 
     [Fact]
+    public void TimedItemGainsPerSecondScaleByTheCombinedCoefficients()
+    {
+        Round r = Round.Build();
+        DefensiveRulesAction rules = new DefensiveRulesAction();
+        rules.initialize();
+        SceneController.addItem(rules);
+        Round.Seconds(1.05f);                               // D = P = 1: the gain as it is
+        Assert.Equal(2f, r.Stats.gold, 3);
+        Assert.Equal(1f, r.Stats.score, 3);
+    }
+
+    [Fact]
+    public void HealsFromTheInventoryStopAtTheMaximumLife()
+    {
+        UserProfile p = Profile();
+        p.items.Add(new UserItem().setValues("KitRemedioAction", 0f, 1, true));
+        p.items.Add(new UserItem().setValues("RemedioAction", 0f, 1, true));
+        UserProfile.saveData(p);
+        Round r = Round.Build();
+        Engine.Frame();
+        r.scene.createInventory();
+        Engine.Frame();
+        List<InventorySlotHandler> slots = Round.Find<InventoryHandler>().getSlots();
+        InventorySlotHandler kit = slots.Find(x => x.getSlotData() is UserItem u && u.actionClass == "KitRemedioAction");
+        InventorySlotHandler remedy = slots.Find(x => x.getSlotData() is UserItem u && u.actionClass == "RemedioAction");
+
+        r.Stats.life = 80f;
+        kit.onClickAction();
+        Assert.Equal(SceneController.maxLife, r.Stats.life);
+        r.Stats.life = 95f;
+        remedy.onClickAction();
+        Assert.Equal(SceneController.maxLife, r.Stats.life);
+    }
+
+    [Fact]
     public void TrophyRecordsItsAchievementItemOnSave()
     {
         Round r = Round.Build();

@@ -108,6 +108,30 @@ public class SettingsTests : GameTest
     }
 
     [Fact]
+    public void RoundOptionsCancelDiscardsThePreview()
+    {
+        Make("Settings", typeof(SettingsController));
+        GameObject panel = new GameObject("Options");
+        panel.SetActive(false);
+        SyncronizedGameSceneOpts o = panel.AddComponent<SyncronizedGameSceneOpts>();
+        o.soundFX = NewSlider("FX", 1);
+        o.soundBackground = NewSlider("Background", 1);
+        o.disableSound = NewToggle("Mute");
+        o.vibrate = NewToggle("Vibrate");
+        panel.SetActive(true);
+        Engine.Frame();
+        o.soundFX.value = 0.45f;
+        o.saveDataSettings();
+
+        o.soundFX.value = 0.05f;
+        o.changeValueFX();
+        o.resetValuesElements();                            // Cancel
+
+        Assert.Equal(0.45f, o.soundFX.value);
+        Assert.Equal(0.45f, SettingsController.instance.getSettingsData().getSoundFX());
+    }
+
+    [Fact]
     public void ResetDiscardsUnsavedEdits()
     {
         SyncronizedSettings s = SettingsScreen();

@@ -207,9 +207,9 @@ public class TutorialStepsTests : GameTest
         Assert.Equal(7, Step());
         Assert.True(ShotController.enableTouch);
         Assert.False(tutorial.dinamicColliderZombie.activeSelf);
-        zombie.onHit(1000, zombie.transform.position, Vector3.forward);
+        zombie.onHit(zombie.getLife() - 0.5f, zombie.transform.position, Vector3.forward);
         Engine.Frame();
-        Assert.Equal(8, Step());                        // ZombieDiedTrigger
+        Assert.Equal(8, Step());                        // ZombieDiedTrigger: dead below 1 life
         Assert.Null(zombie.GetComponent<ZombieDiedTrigger>());
         CloseGuide();
         Assert.Equal(8, Step());                        // only the money advances it
