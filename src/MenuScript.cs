@@ -64,6 +64,8 @@ public class MenuScript : MonoBehaviour {
 				mudaArma(Input.touches[q].position);
 			}
 		}
+		atualizaCena();
+		camera.position = Vector3.MoveTowards(camera.position, armaAtual, velocidadeTransiçao * Time.deltaTime);
 	}
 
 	public void start_Normal(){
@@ -201,8 +203,8 @@ public class MenuScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This only copies the chosen preset position into armaAtual. Values outside 1..3 leave the
-	/// state unchanged.
+	/// Copies the chosen preset position into armaAtual, which Update moves the camera toward.
+	/// Values outside 1..3 leave the state unchanged.
 	/// </summary>
 	void atualizaCena(){
 		if (cenaAtual != cenaProxima){

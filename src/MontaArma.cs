@@ -44,9 +44,9 @@ public class MontaArma : MonoBehaviour {
 	}
 
 	void verificaTouch(){
-		// Runs every frame for each active touch, so a touch held across frames toggles the part
-		// again on each frame.
+		// A touch counts only in its Began phase, so one tap toggles the part once.
 		for (int i=0; i < Input.touchCount; ++i){			
+			if(Input.touches[i].phase != TouchPhase.Began) continue;
 			// The else-if chain means one touch acts on only the first label it hits.
 			if(GForegrip.HitTest(Input.touches[i].position)){				
 				Foregrip.enabled = !Foregrip.enabled;	

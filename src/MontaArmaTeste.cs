@@ -156,6 +156,22 @@ public class MontaArmaTeste : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Saves the assembled weapon under its name: the bullets, and the parts switched on and the
+	/// tiers set as its upgrades, so the scene that starts next finds it.
+	/// </summary>
 	public void salvaTudo(){
+		WEAPON_TYPE type = System.Array.IndexOf(WEAPON_TYPES_NAME.PRIMARY_WEAPONS, name) >= 0 ? WEAPON_TYPE.Primary
+			: System.Array.IndexOf(WEAPON_TYPES_NAME.SECONDARY_WEAPONS, name) >= 0 ? WEAPON_TYPE.Secundary : WEAPON_TYPE.White;
+		Fenvario.WeaponData data = new Fenvario.WeaponData(bullets, type, name);
+		bool[] set = { foregripBol, miraBol, suporteBol, lanternaBol, up1, up2, up3, up4, up5 };
+		WEAPON_UPGRADES[] upgrades = { WEAPON_UPGRADES.Foregrip, WEAPON_UPGRADES.Mira, WEAPON_UPGRADES.Suporte, WEAPON_UPGRADES.Lanterna,
+			WEAPON_UPGRADES.Upgrade_I, WEAPON_UPGRADES.Upgrade_II, WEAPON_UPGRADES.Upgrade_III, WEAPON_UPGRADES.Upgrade_IV, WEAPON_UPGRADES.Upgrade_V };
+		for(int i = 0; i < set.Length; i++){
+			if(set[i]){
+				data.addUpgrade(new Fenvario.WeaponUpgrade(upgrades[i]));
+			}
+		}
+		Fenvario.WeaponData.SAVE_WEAPON_DATA(data);
 	}
 }

@@ -1,4 +1,5 @@
 using System.Reflection;
+using Fenvario;
 using MissionProperties;
 using UnityEngine;
 using UnityEngine.UI;
@@ -50,6 +51,72 @@ public class TestScreensTests : GameTest
         Engine.Frame();
         Inventory inventory = (Inventory)typeof(GeneralTests).GetField("inventory", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(store);
         Assert.False(inventory.hasPurchase("gold_1"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    static GUIText Label(string text)
+    {
+        GUIText label = Make(text, typeof(GUIText)).GetComponent<GUIText>();
+        label.text = text;
+        label.fontSize = 20;
+        return label;
+    }
+
+    static Renderer Part(string name) => Make(name, typeof(MeshRenderer)).GetComponent<Renderer>();
+
+    static void Tap(Vector2 at, params TouchPhase[] phases)
+    {
+        foreach (TouchPhase phase in phases) { Engine.SetTouches(new Touch { phase = phase, position = at }); Engine.Frame(); }
+        Engine.SetTouches();
+    }
+
+    [Fact]
+    public void AssemblyTapTogglesOnceCarouselMovesTheCameraAndStartSavesTheWeapon()
+    {
+        Engine.SetDisplay(1000, 600, 60);
+        GameObject assembly = new GameObject("Assembly");
+        assembly.SetActive(false);
+        MontaArma parts = assembly.AddComponent<MontaArma>();
+        parts.Foregrip = Part("Foregrip"); parts.Silenciador = Part("Silencer"); parts.Cartucho = Part("Cartridge");
+        parts.Mira = Part("Sight"); parts.Lanterna = Part("Flashlight");
+        parts.GForegrip = Label("Foregrip"); parts.GSilenciador = Label("Silencer"); parts.GCartucho = Label("Cartridge");
+        parts.GMira = Label("Sight"); parts.GLanterna = Label("Flashlight"); parts.StartButton = Label("Start");
+        assembly.SetActive(true);
+        Engine.Frame();
+        Tap(new Vector2(10, 590), TouchPhase.Began, TouchPhase.Stationary, TouchPhase.Stationary, TouchPhase.Ended);
+        Assert.True(parts.Foregrip.enabled);
+        Object.Destroy(assembly);
+
+        GameObject camera = Make("Main Camera", typeof(Camera));
+        camera.tag = "MainCamera";
+        GameObject screen = new GameObject("Menu");
+        screen.SetActive(false);
+        MenuScript menu = screen.AddComponent<MenuScript>();
+        menu.startButtonDefense = Label("Defense"); menu.startButtonNormal = Label("Normal");
+        menu.first = Label("First"); menu.rankingGUI = Label("Ranking");
+        menu.arma2 = new Vector3(4, 0, 0);
+        menu.camera = camera.transform;
+        menu.velocidadeTransiçao = 10;
+        MontaArmaTeste weapon = screen.AddComponent<MontaArmaTeste>();
+        weapon.name = WEAPON_NAMES.M4;
+        weapon.texto = Label("Bullets");
+        weapon.cartucho = Part("Cartridge").gameObject; weapon.foregrip = Part("Foregrip").gameObject;
+        weapon.mira = Part("Sight").gameObject; weapon.suporte = Part("Support").gameObject; weapon.lanterna = Part("Flashlight").gameObject;
+        screen.SetActive(true);
+        Engine.Frame();
+        Tap(new Vector2(800, 300), TouchPhase.Began, TouchPhase.Ended);   // the right half: the next weapon
+        Engine.Frames(25);
+        Assert.Equal(menu.arma2, camera.transform.position);
+
+        foreach (KeyCode key in new[] { KeyCode.G, KeyCode.K, KeyCode.L, KeyCode.Alpha1, KeyCode.Alpha3 }) { Engine.PressKey(key); Engine.Frame(); }
+        Engine.PressKey(KeyCode.A);                     // start: the assembled weapon is saved
+        Engine.Frame();
+        WeaponData saved = WeaponData.RECOVERY_WEAPON_DATA(WEAPON_NAMES.M4);
+        Assert.Equal(10, saved.getBullets());
+        Assert.Equal(WEAPON_TYPE.Primary, saved.getTypeWeapon());
+        Assert.Equal(new[] { WEAPON_UPGRADES.Foregrip, WEAPON_UPGRADES.Lanterna, WEAPON_UPGRADES.Upgrade_I, WEAPON_UPGRADES.Upgrade_III },
+            saved.getUpgrades().ConvertAll(u => u.getUpgrade()).ToArray());
+        Assert.Equal(3, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
         Assert.Empty(Engine.Exceptions);
     }
 }
