@@ -34,13 +34,17 @@ public class LevelObjectsTests : GameTest
     [Fact]
     public void J31_BarrierLosesLifeIsRepairedAndBreaksExplosionsHurtByDistance()
     {
-        KRound r = new KRound();
+        KRound r = new KRound(mode: GAME_MODE.DEFENSIVE);
         BarrierController wall = Barrier(r, new Vector3(0, 0, 3), barrierType.ZombieAttackBarrier, 200);
+        wall.positionBarrier = DABSManager.BARRIER_POS.TOP;
         DestroyableObject crate = r.Prop(new Vector3(5, 0, 0), 30);
         Engine.Frame();
 
         Assert.True(wall.decLife(50));
         Assert.Equal(150f, wall.getLife());
+        Engine.Frame();
+        GameObject[] arrows = r.scene.getDABSInstance().barrierIndicators;   // the wall took the first slot for TOP
+        Assert.Equal(new[] { true, false, false, false }, System.Array.ConvertAll(arrows, a => a.activeSelf));
         Collider player = r.player.GetComponent<Collider>();
         wall.SendMessage("OnCollisionEnter", new Collision(wall.GetComponent<Collider>(), player));
         Engine.Frames(100);   // 2 s at 5 a second
@@ -68,6 +72,7 @@ public class LevelObjectsTests : GameTest
         Assert.Equal(1, Copies("debris(Clone)"));
         Assert.True(crate == null);
         Assert.True(wall == null);
+        Assert.False(arrows[0].activeSelf);
         Assert.Empty(Engine.Exceptions);
     }
 

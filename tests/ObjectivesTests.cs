@@ -71,6 +71,19 @@ public class ObjectivesTests : GameTest
     }
 
     [Fact]
+    public void RewardVideoInTheResultAddsItsGold()
+    {
+        ResultDialogManager result = FinishAndSkipResult(BuildMission(out _));
+        RewardVideoManager video = result.GetComponentInChildren<RewardVideoManager>();   // shown with the stars
+        long gold = GALRORAProfile.UserProfile.recoveryData().gold;
+        video.playRewardVideo();
+        Assert.Equal(UtilsClass.formatFloat(500f), result.infoController.goldText.text);
+        Assert.Equal("+" + UtilsClass.formatFloat(500), result.infoController.rewardVideoText.text);
+        Assert.Equal(gold + 500, GALRORAProfile.UserProfile.recoveryData().gold);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void ReplayPaysNoRewardAgain()
     {
         MissionStats stats = MissionStats.loadMissionStats(Mission);

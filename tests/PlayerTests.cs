@@ -36,14 +36,17 @@ public class PlayerTests : GameTest
 
         Assert.True(r.pushed.zombieGrabPlayer(3, new Vector3(0, 0, 1)));
         Engine.Frame();
+        ProgressBar taps = GameObject.Find("PushedProgress(Clone)").GetComponent<ProgressBar>();
         for (int i = 0; i < 3; i++)
         {
             Engine.SetTouches(new Touch { fingerId = 2, phase = TouchPhase.Began, position = new Vector2(250, 160) });
             Engine.Frame();
+            Assert.Equal((100f * (i + 1) / 3).ToString("0.0") + "%", taps.progress_text.text);
             Engine.SetTouches(new Touch { fingerId = 2, phase = TouchPhase.Ended, position = new Vector2(250, 160) });
             Engine.Frame();
         }
         Assert.False(r.pushed.isGrabPlayer());
+        Assert.False(taps.gameObject.activeSelf);
 
         r.life.decLife(1000);
         Engine.Frames(40);

@@ -101,7 +101,9 @@ public class Round
         s.resultDialog = Prefab("round/ResultDialog");
         s.missionFailedDialog = Prefab("round/MissionFailed");
         s.concludedObjectiveDialog = Prefab("round/ConcludedObjective");
-        s.shotExplosionParticle = s.bulletCollisionParticle = Prefab("round/Particle");
+        s.shotExplosionParticle = Prefab("round/MuzzleFlash");
+        s.bulletCollisionParticle = Prefab("round/BulletHit");
+        s.pushedProgress = Prefab("round/PushedProgress");
         s.zombieSoundsManagerPrefab = Prefab("round/ZombieSounds");
         s.DefensiveAttackBarrierSystemPrefab = Prefab("round/DefensiveBarrierSystem");
     }

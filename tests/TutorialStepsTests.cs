@@ -84,10 +84,6 @@ public class TutorialStepsTests : GameTest
 
         PlayerPrincipalReference body = level.player.GetComponent<PlayerPrincipalReference>();
         body.pointZombieFollow = new[] { UiTest.Ui<Transform>(level.player, "Follow") };   // where zombies close in
-        GameObject sounds = Asset("ZombieSounds", typeof(ZombieSoundsManager));
-        ZombieSoundsManager zs = sounds.GetComponent<ZombieSoundsManager>();
-        zs.zombieAttackSounds = zs.zombieDieSounds = zs.zombieHitSounds = zs.zombieStaySounds = zs.zombieLookPlayerSounds = new[] { KRound.Clip("zombie", 0.5f) };
-        level.scene.zombieSoundsManagerPrefab = sounds;
         level.Add("Blood", typeof(EllipsoidParticleEmitter), typeof(BloodController));
         GameObject money = Round.Prefab("round/TutorialPoint");
         level.spawn.itens = new[] { money, money };      // the first is the primary cartridge, cut without a primary weapon
@@ -105,10 +101,6 @@ public class TutorialStepsTests : GameTest
         pushed.pushedButtonL = level.Add<GUITexture>("PushL");
         pushed.pushedButtonR = level.Add<GUITexture>("PushR");
         pushed.hideButtons = new GUITexture[0];
-        GameObject bar = Asset("PushedProgress");
-        bar.AddComponent<ProgressBar>().progress_bar = UiTest.Ui<Image>(bar, "Bar");
-        bar.GetComponent<ProgressBar>().progress_bar.gameObject.AddComponent<ScaleEffectTrigger>();
-        level.scene.pushedProgress = bar;
         Arm();
         SideMenuManager menu = level.scene.sideMenu.AddComponent<SideMenuManager>();   // the side menu and its arrow button
         arrow = UiTest.Ui<Button>(level.scene.sideMenu, "ArrowButton");

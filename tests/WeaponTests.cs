@@ -60,9 +60,11 @@ class KRound
         WeaponData.SAVE_WEAPON_DATA(data, false);
     }
 
-    // The scene: camera with SceneController and the camera follow, the player, the HUD; weapons when
-    // withWeapons (an M4, a Beretta and a knife, saved and equipped unless saved before).
-    public KRound(bool withWeapons = true, int m4Bullets = 90, MissionProperties.MissionTypes mission = MissionProperties.MissionTypes.MISSION_BASIC)
+    // The scene: camera with SceneController (its prefabs from Resources/round) and the camera follow,
+    // the player, the HUD; weapons when withWeapons (an M4, a Beretta and a knife, saved and equipped
+    // unless saved before).
+    public KRound(bool withWeapons = true, int m4Bullets = 90, MissionProperties.MissionTypes mission = MissionProperties.MissionTypes.MISSION_BASIC,
+        GAME_MODE mode = GAME_MODE.HISTORY)
     {
         Engine.SetDisplay(1000, 600, 60);
         new GameObject("settings", typeof(SettingsController));
@@ -70,22 +72,12 @@ class KRound
         camera.tag = "MainCamera";
         scene = camera.GetComponent<SceneController>();
         scene.amountClockSecond = 1000f;   // the per-second HUD pass is the round builder's job, not these
-        scene.shotExplosionParticle = Asset("shotFx", typeof(MeshRenderer), typeof(ShotExplosionParticle));
-        scene.bulletCollisionParticle = Asset("bulletFx", typeof(EllipsoidParticleEmitter), typeof(BulletCollisionParticle));
-        GameObject sounds = Asset("zombieSounds", typeof(ZombieSoundsManager));
-        ZombieSoundsManager zs = sounds.GetComponent<ZombieSoundsManager>();
-        AudioClip[] one = { Clip("zombie", 0.5f) };
-        zs.zombieAttackSounds = zs.zombieDieSounds = zs.zombieHitSounds = zs.zombieStaySounds = zs.zombieLookPlayerSounds = one;
-        scene.zombieSoundsManagerPrefab = sounds;
+        Round.Prefabs(scene, mode, mission, 0f);
         Round.Texts(scene, UI<Text>);
         GameObject lifeBar = Sleeping("lifeBar");
         scene.lifeProgressStats = Bar(lifeBar);
         lifeBar.SetActive(true);
-        GameObject pushedBar = Asset("pushedProgress");
-        Bar(pushedBar);
-        scene.pushedProgress = pushedBar;
         scene.messageDied = Asset("messageDied");
-        scene.missionType = mission;
         camera.SetActive(true);
 
         bullets = new GameObject("bullets", typeof(BulletList)).GetComponent<BulletList>();
@@ -297,7 +289,10 @@ public class WeaponTests : GameTest
         Assert.Equal("10", r.reserve.text);
         Assert.Equal("M4-ICON", r.arma.weaponIconImage.sprite.name);
 
-        Hold(r, 25);
+        Hold(r, 26);                                            // the last frame fires
+        Renderer flash = ShotExplosionParticle.instance.GetComponent<Renderer>();   // the muzzle flash
+        Assert.True(flash.enabled);
+        Assert.Equal(r.muzzle.transform.position, flash.transform.position);
         Release();
         int fired = 30 - r.m4.getMunicaoAtual();
         Assert.True(fired >= 4);
@@ -307,6 +302,7 @@ public class WeaponTests : GameTest
 
         r.arma.reloadWeapon();
         Engine.Frames(60);
+        Assert.False(flash.enabled);
         Assert.Equal(30, r.m4.getMunicaoAtual());
         Assert.Equal(10 - fired, r.m4.getMunicaoReserva());
 
@@ -347,6 +343,20 @@ public class WeaponTests : GameTest
         Hold(r, 6);
         Assert.Equal(39, r.m4.getMunicaoAtual());
         Assert.Equal(1000 - (28 + 6) * 1.5f, crate.life);
+    }
+
+    [Fact]
+    public void ShotIntoSceneryShowsTheBulletHitWhereItStruck()
+    {
+        KRound r = new KRound();
+        r.Spawner();
+        new GameObject("wall", typeof(BoxCollider), typeof(BulletCollision)).transform.position = new Vector3(0, 1, 5);
+        Engine.Frame();
+        Hold(r, 6);
+        ParticleEmitter hit = BulletCollisionParticle.instance.GetComponent<ParticleEmitter>();
+        Assert.Equal(4, hit.particleCount);
+        Assert.Equal(4.5f, hit.transform.position.z, 3);   // the wall's near face
+        Assert.Empty(Engine.Exceptions);
     }
 
     [Fact]

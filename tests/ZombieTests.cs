@@ -113,6 +113,9 @@ public class ZombieTests : GameTest
             Engine.Frame();
         }
         Assert.False(z.iAmAlive());
+        AudioSource voice = z.exitSound.GetComponent<AudioSource>();   // hit, then the dying cry
+        Assert.True(voice.isPlaying);
+        Assert.Same(Resources.Load<AudioClip>("round/ZombieSound"), voice.clip);
         Assert.Equal(1, r.scene.stats.countDeadZoobies);
         Assert.Equal(0f, r.spawn.getActualZombiesScene());
         Assert.NotNull(GameObject.Find("medkit(Clone)"));

@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine.Resources): plain, not Unity. Reads the folder Resources/ beside the program:
-// <path>.json is a prefab (a GameObject tree outside the scene), <path>.png a blank 1x1 Sprite/Texture2D.
+// <path>.json is a prefab (a GameObject tree outside the scene), <path>.png a blank 1x1 Sprite/Texture2D,
+// <path>.wav a blank AudioClip.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,6 +34,8 @@ namespace UnityEngine
                 if (type == typeof(Sprite)) return LoadSprite(png);
                 if (type.IsAssignableFrom(typeof(Texture2D))) return LoadTexture(png);
             }
+            string wav = FindFile(path + ".wav");
+            if (wav != null && type.IsAssignableFrom(typeof(AudioClip))) return LoadClip(wav);
             return null;
         }
 
@@ -52,7 +55,7 @@ namespace UnityEngine
             foreach (string f in files)
             {
                 string ext = Path.GetExtension(f);
-                if (ext != ".json" && ext != ".png") continue;
+                if (ext != ".json" && ext != ".png" && ext != ".wav") continue;
                 string rel = Path.GetRelativePath(root, f).Replace('\\', '/');
                 Object o = Load(rel.Substring(0, rel.Length - ext.Length), systemTypeInstance);
                 if (o != null) list.Add(o);
@@ -114,6 +117,17 @@ namespace UnityEngine
             s.name = Path.GetFileNameWithoutExtension(file);
             s_Cache["sprite:" + file] = s;
             return s;
+        }
+
+        // A PCM WAV's channels, rate and length from its 44-byte header; the samples are not read.
+        static AudioClip LoadClip(string file)
+        {
+            if (s_Cache.TryGetValue("clip:" + file, out Object o)) return (AudioClip)o;
+            byte[] h = File.ReadAllBytes(file);
+            int channels = BitConverter.ToInt16(h, 22), bytes = BitConverter.ToInt16(h, 34) / 8;
+            AudioClip clip = AudioClip.Create(Path.GetFileNameWithoutExtension(file), BitConverter.ToInt32(h, 40) / (channels * bytes), channels, BitConverter.ToInt32(h, 24), false);
+            s_Cache["clip:" + file] = clip;
+            return clip;
         }
 
         // Prefabs
