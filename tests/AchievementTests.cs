@@ -14,8 +14,6 @@ public class AchievementTests : GameTest
 {
     const string ContainerKey = "galrora.Achievement.achievement.container.data";
 
-    static string T(TRANSLATABLE_TERMS term) => TranslatorFactory.getTranslater().getTerm(term);
-
     static SceneStats RoundStats() => new SceneStats(100f, 0f, 0f, 0, 0, 0, 0, 0, 0f, 0f, 0, 0f);
 
     static void DropCache()

@@ -59,6 +59,16 @@ public abstract class GameTest : IDisposable
         return value;
     }
 
+    protected const string MetaKey = "galrora.MetaData.meta.data";
+
+    // The game's metadata as the device holds it (not the copy in memory).
+    protected static MetadataContainer Saved()
+    {
+        return (MetadataContainer)ExtensibleMarkupSerial.deSerialize(PlayerPrefs.GetString(MetaKey), typeof(MetadataContainer));
+    }
+
+    protected static string T(TRANSLATABLE_TERMS term) => TranslatorFactory.getTranslater().getTerm(term);
+
     protected static GameObject Make(string name, params Type[] components)
     {
         return new GameObject(name, components);

@@ -8,7 +8,6 @@ using Xunit;
 
 public class MainMenuTests : GameTest
 {
-    const string MetaKey = "galrora.MetaData.meta.data";
 
     static T Add<T>(string name) where T : Component
     {
@@ -67,11 +66,6 @@ public class MainMenuTests : GameTest
     static GameDialog OpenDialog()
     {
         return Object.FindObjectsOfType<GameDialog>().Single();
-    }
-
-    static MetadataContainer Saved()
-    {
-        return (MetadataContainer)ExtensibleMarkupSerial.deSerialize(PlayerPrefs.GetString(MetaKey), typeof(MetadataContainer));
     }
 
     // ---------------------------------------------------------------- J6 main menu navigation

@@ -7,7 +7,6 @@ using Xunit;
 
 public class MessageInboxTests : GameTest
 {
-    const string MetaKey = "galrora.MetaData.meta.data";
 
     static LinkedListNode<MessageData> Post(string n, bool notify = false)
     {
@@ -18,7 +17,7 @@ public class MessageInboxTests : GameTest
     // What the device holds under galrora.Profile.message.data, oldest first.
     static string[] Stored()
     {
-        MetadataContainer saved = (MetadataContainer)ExtensibleMarkupSerial.deSerialize(PlayerPrefs.GetString(MetaKey), typeof(MetadataContainer));
+        MetadataContainer saved = Saved();
         MessageListData list = (MessageListData)saved.getSerializedData("galrora.Profile.message.data");
         return list.messageData.Select(m => m.argsTitle[0] + (m.wasRead ? "r" : "")).ToArray();
     }

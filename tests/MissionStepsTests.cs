@@ -74,6 +74,16 @@ public class StepLevel
         return go.AddComponent<ApplyVolumeSound>();
     }
 
+    // The guide arrow's manager: its arrow, centred on itself, the way starting at `first`.
+    public GAPSManager Gaps(GAPSWayPoint first)
+    {
+        GAPSManager gaps = Add<GAPSManager>("GAPS");
+        gaps.pathIndicator = UiTest.Ui<Transform>(gaps.gameObject, "Arrow").gameObject;
+        gaps.centerIndicator = gaps.transform;
+        gaps.firstWayPoint = first;
+        return gaps;
+    }
+
     public static TRANSLATABLE_TERMS[] Terms(int count)
     {
         TRANSLATABLE_TERMS[] terms = new TRANSLATABLE_TERMS[count];
@@ -247,10 +257,7 @@ public class MissionStepsTests : GameTest
         second.transform.position = new Vector3(0, 0, 10);
         first.next = second;
         second.last = first;
-        mission.gapsController = level.Add<GAPSManager>("GAPS");
-        mission.gapsController.pathIndicator = UiTest.Ui<Transform>(mission.gapsController.gameObject, "Arrow").gameObject;
-        mission.gapsController.centerIndicator = mission.gapsController.transform;
-        mission.gapsController.firstWayPoint = first;
+        mission.gapsController = level.Gaps(first);
         level.Wake();
 
         level.StartTrigger();
@@ -296,10 +303,7 @@ public class MissionStepsTests : GameTest
         mission.wpRummagePoints = new[] { level.Add<GAPSWayPoint>("WP1"), level.Add<GAPSWayPoint>("WP2") };
         mission.wpShelter = level.Add<GAPSWayPoint>("Shelter");
         foreach (GAPSWayPoint wp in new[] { mission.wpShelter, mission.wpRummagePoints[0], mission.wpRummagePoints[1] }) wp.point = wp.transform;
-        mission.gapsController = level.Add<GAPSManager>("GAPS");
-        mission.gapsController.pathIndicator = UiTest.Ui<Transform>(mission.gapsController.gameObject, "Arrow").gameObject;
-        mission.gapsController.centerIndicator = mission.gapsController.transform;
-        mission.gapsController.firstWayPoint = mission.wpShelter;
+        mission.gapsController = level.Gaps(mission.wpShelter);
         level.Wake();
 
         level.StartTrigger();

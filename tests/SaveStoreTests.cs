@@ -6,7 +6,6 @@ using Xunit;
 
 public class SaveStoreTests : GameTest
 {
-    const string MetaKey = "galrora.MetaData.meta.data";
 
     static void DropCache()
     {

@@ -6,7 +6,6 @@ using Xunit;
 
 public class SettingsTests : GameTest
 {
-    const string MetaKey = "galrora.MetaData.meta.data";
 
     static Slider NewSlider(string name, float max)
     {
@@ -47,7 +46,7 @@ public class SettingsTests : GameTest
 
     static ConfigurationData StoredConfig()
     {
-        MetadataContainer saved = (MetadataContainer)ExtensibleMarkupSerial.deSerialize(PlayerPrefs.GetString(MetaKey), typeof(MetadataContainer));
+        MetadataContainer saved = Saved();
         return (ConfigurationData)saved.getSerializedData("galrora.Config.config_data");
     }
 

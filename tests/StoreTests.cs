@@ -264,8 +264,6 @@ public class StoreTests : GameTest
 {
     static readonly ObjectType[] Weapons = { ObjectType.AK47, ObjectType.Beretta, ObjectType.Faca, ObjectType.Machado, ObjectType.Uzi };
 
-    static string T(TRANSLATABLE_TERMS term) => TranslatorFactory.getTranslater().getTerm(term);
-
     static void OwnBerettaAndKnife()
     {
         // What the first run saves (J1): the Beretta equipped and the knife.
@@ -354,7 +352,7 @@ public class StoreTests : GameTest
         Assert.Equal(0, s.menu.selectIndex);
         Assert.Same(s.categories[0], s.system.getCategoryController());
         Assert.Equal(T(TRANSLATABLE_TERMS.Tutorial_guide_final_message), StoreScene.Dialog(DIALOG_TYPE.Notification).dialogText.text);
-        Assert.True(((MetadataContainer)ExtensibleMarkupSerial.deSerialize(PlayerPrefs.GetString("galrora.MetaData.meta.data"), typeof(MetadataContainer))).getStoreTutorialDone());
+        Assert.True(Saved().getStoreTutorialDone());
         Assert.Empty(Engine.Exceptions);
     }
 

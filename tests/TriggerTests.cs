@@ -122,10 +122,7 @@ public class TriggerTests : GameTest
         GameObject forward = level.Add("Forward"), back = level.Add("Back");
         second.nextTrigger = new[] { forward };
         second.lastTrigger = new[] { back };
-        GAPSManager gaps = level.Add<GAPSManager>("GAPS");
-        gaps.pathIndicator = UiTest.Ui<Transform>(gaps.gameObject, "Arrow").gameObject;
-        gaps.centerIndicator = gaps.transform;
-        gaps.firstWayPoint = first;
+        GAPSManager gaps = level.Gaps(first);
         level.Wake();
         level.player.transform.position = new Vector3(4, 0, -3);
         Engine.Frame();

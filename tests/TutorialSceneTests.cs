@@ -44,10 +44,7 @@ public class TutorialSceneTests : GameTest
             wps[i].transform.position = new Vector3(i * 5, 0, 5);
             if (i > 0) { wps[i - 1].next = wps[i]; wps[i].last = wps[i - 1]; }
         }
-        tutorial.gaps = level.Add<GAPSManager>("GAPS");
-        tutorial.gaps.pathIndicator = UiTest.Ui<Transform>(tutorial.gaps.gameObject, "Arrow").gameObject;
-        tutorial.gaps.centerIndicator = tutorial.gaps.transform;
-        tutorial.gaps.firstWayPoint = wps[0];
+        tutorial.gaps = level.Gaps(wps[0]);
         level.Wake();
     }
 

@@ -69,9 +69,7 @@ public class TutorialStepsTests : GameTest
         wall.destroyedBarrier = Asset("BrokenBarrier");
         wall.instantiatePosY = barrier.transform;
         level.Add<BarrierDestroyNextStep>("BarrierStep").myBarrier = wall;
-        tutorial.gaps = level.Add<GAPSManager>("GAPS");
-        tutorial.gaps.pathIndicator = UiTest.Ui<Transform>(tutorial.gaps.gameObject, "Arrow").gameObject;
-        tutorial.gaps.centerIndicator = tutorial.gaps.transform;
+        tutorial.gaps = level.Gaps(null);
         GAPSWayPoint last = null;
         for (int i = 0; i < 6; i++)
         {
