@@ -18,7 +18,7 @@ public class BarrierDestroyZombieActivate : MonoBehaviour {
     {
            // Child zombies are collected at Start; zombies added as children later are not
            // handled.
-           controllers = GetComponentsInChildren<ZumbiController>();
+           controllers = GetComponentsInChildren<ZumbiController>(true);
     }
     void Update()
     {
