@@ -18,9 +18,9 @@ public class ConstantVelocity : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The speed is scaled by the frame time, so the actual speed depends on frame rate. At 60
-		// fps a velocity of 10 gives about 0.17 units per second.
-		myRigidBody.velocity = transform.forward * (velocity*Time.deltaTime);
+		// The speed is given in units per second, so it does not depend on frame rate. A
+		// velocity of 10 gives 10 units per second.
+		myRigidBody.velocity = transform.forward * velocity;
 
 		// There are two phases: emit until timeToStopEmit, then wait a further timeToDestroy
 		// before destroying. With the defaults, that is 2 s of emitting plus 3 s of waiting.
