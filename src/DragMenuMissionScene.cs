@@ -46,13 +46,13 @@ public class DragMenuMissionScene : DragRectHandler, IDragRectListener {
     }
 
     /// <summary>
-    /// Moves only one screen width back, so it undoes just half of hideLeftPages.
+    /// Moves items on pages before the current one two screen widths back, undoing hideLeftPages.
     /// </summary>
     public void showLeftPages()
     {
         for (int i = 0; i < itemsPerPage * actualPage; ++i)
         {
-            draggableItems[i].anchoredPosition3D = new Vector3(draggableItems[i].anchoredPosition3D.x - baseScreenWidth, draggableItems[i].anchoredPosition3D.y, draggableItems[i].anchoredPosition3D.z);
+            draggableItems[i].anchoredPosition3D = new Vector3(draggableItems[i].anchoredPosition3D.x - baseScreenWidth * 2.0f, draggableItems[i].anchoredPosition3D.y, draggableItems[i].anchoredPosition3D.z);
         }
     }
 
