@@ -2,14 +2,16 @@ using UnityEngine;
 using System;
 using System.Xml;
 using System.Xml.Serialization;
+using System.Collections.Generic;
 using System.IO;
 
 /// <summary>
-/// Shares a single XmlSerializer across every type.
+/// Shares one XmlSerializer per type.
 /// </summary>
 public static class  ExtensibleMarkupSerial 
 {
 	private static XmlSerializer xmlInstance = null;	
+	private static Dictionary<Type, XmlSerializer> xmlInstances = new Dictionary<Type, XmlSerializer>();
 
 	public static object deSerialize(string content, Type t)
 	{
@@ -74,9 +76,8 @@ public static class  ExtensibleMarkupSerial
 
 	private static XmlSerializer getXml(Type t)
 	{
-		// Built once for the first type requested; later calls with a different type reuse this
-		// serializer.
-		if(xmlInstance == null)
+		// Built once per requested type and kept for later calls with the same type.
+		if(!xmlInstances.TryGetValue(t, out xmlInstance))
 		{
 			Type[] extraTypes = TypeRelation.getRelationTypes();
             if (extraTypes != null)
@@ -87,6 +88,7 @@ public static class  ExtensibleMarkupSerial
             {
             	xmlInstance = new XmlSerializer (t);
             }
+			xmlInstances[t] = xmlInstance;
 		}
 		
 		return xmlInstance;
