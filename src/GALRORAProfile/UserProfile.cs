@@ -330,8 +330,8 @@ namespace GALRORAProfile
 		}
 
 		/// <summary>
-		/// With preserveListItems set, the indexed items are appended after the existing list
-		/// entries. The next load merges them again by actionClass.
+		/// With preserveListItems set, the indexed items not already in the list are appended after
+		/// the existing list entries. The next load merges them again by actionClass.
 		/// </summary>
 		private static void prepareIndexedSave(UserProfile profile, bool preserveListItems)
 		{
@@ -339,7 +339,9 @@ namespace GALRORAProfile
 				profile.items.Clear();
 			}
 			foreach (UserItem item in profile.itemsIndexed.Values) {
-				profile.items.Add(item);
+				if (!profile.items.Contains(item)) {
+					profile.items.Add(item);
+				}
 			}
 			// Purchases are always rebuilt from the index, whatever preserveListItems says.
 			profile.purchases.Clear();
