@@ -15,6 +15,7 @@ public class GameSceneMenuHandler : MonoBehaviour, GameDialogListener {
     private int idDialogExit;
 
     private bool isBlocked;
+    private bool wasBlocked;
 
     void Start() {
         
@@ -23,12 +24,16 @@ public class GameSceneMenuHandler : MonoBehaviour, GameDialogListener {
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape)) {
             // Escape resumes only when the options panel has not blocked the menu and no dialog is
-            // open.
-            if(!isBlocked && !SceneLoadFunctions.existDialog) {
+            // open, now or at the end of the last frame.
+            if(!isBlocked && !SceneLoadFunctions.existDialog && !wasBlocked) {
                 onClickResume();
             }
         }
 	}
+
+    void LateUpdate() {
+        wasBlocked = isBlocked || SceneLoadFunctions.existDialog;
+    }
 
     public void onClickResume() {
         // btOwner must be set through setActionOwner before any click, or this throws a
