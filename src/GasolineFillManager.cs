@@ -49,6 +49,7 @@ public class GasolineFillManager : MonoBehaviour
 						// before it is removed.
 						if (actualGasoline > necessaryGasoline)
 						{
+								gasolineUI.SetActive(false);
 								Destroy(gasolineUI);
 								Destroy(gameObject);
 								StepManager.instance.nextStep();
