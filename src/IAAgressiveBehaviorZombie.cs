@@ -379,6 +379,9 @@ using Fenvario;
 				
 				colliderWithPlayer = false;
 				
+				if(lastOnStayObjectID == obj.gameObject.GetInstanceID()){
+					resetOnCollisionStay(0);
+				}
 			}else if(lastOnStayObjectID == obj.gameObject.GetInstanceID()){ 
 				resetOnCollisionStay(0);
 			}
