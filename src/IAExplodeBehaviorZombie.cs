@@ -76,7 +76,9 @@ public class IAExplodeBehaviorZombie : IIABehaviorZombie
 					// neither sees the player nor hits a new obstacle.
 					if (contextZombie.marginObjectDeviation >= UtilsClass.euclidianDistance (contextZombie.zombieTransform.position.x, target.x, contextZombie.zombieTransform.position.z, target.z)) {
 						deviationObject = false;
-						checkFollowPlayerAndPossibleCollision ();
+						if (actualWayPointID != -1) {
+							checkFollowPlayerAndPossibleCollision ();
+						}
 						if (!followingPlayer && !deviationObject) {
 							target = posTarget;
 							updateTargetRotation ();
