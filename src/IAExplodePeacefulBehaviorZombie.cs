@@ -89,6 +89,11 @@ public class IAExplodePeacefulBehaviorZombie : IIABehaviorZombie
                     {
                         deviationObject = false;
                         checkFollowPlayerAndPossibleCollision();
+                        if (stay)
+                        {
+                            iMove = false;
+                            return;
+                        }
                     }
                 }
 
@@ -308,7 +313,7 @@ public class IAExplodePeacefulBehaviorZombie : IIABehaviorZombie
                 updateTargetRotation();
 
             }
-            else
+            else if (hit.transform.tag != "Player")
             {
                 followingPlayer = false;
                 deviationObject = false;
