@@ -470,6 +470,7 @@ public class IAGrabbedDefensiveModeBaheviorZombie : IIABehaviorZombie
                 followBlock = true;
 
                 idPath = wayPoint.getIDPath();
+                actualWayPointID = idPath;
                 acessPoint = wayPoint.getAcessPoint(idPath);
 
                 acessPoint.y = contextZombie.zombieTransform.position.y;
