@@ -68,25 +68,24 @@ public class LayoutInfoText : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// leftBottom and centerBottom share the same spot and width 316.4, so only one of them should
-	/// carry text in this layout.
+	/// Three tops; leftBottom and centerBottom are two half-width columns at x ±158.2 below them.
 	/// </summary>
 	private void formatToTwoTwoOne(){
 		setPosScale (leftTop, new Vector3 (-208.8f, 18.2f, 0.0f), new Vector2(210.4f, 36.1f));
 		setPosScale (leftBottom, new Vector3 (-158.2f, -17.5f, 0.0f), new Vector2(316.4f, 36.9f));
 		setPosScale (centerTop, new Vector3 (-0.4f, 18.2f, 0.0f), new Vector2(210.4f, 36.1f));
-		setPosScale (centerBottom, new Vector3 (-158.2f, -17.5f, 0.0f), new Vector2(316.4f, 36.9f));
+		setPosScale (centerBottom, new Vector3 (158.2f, -17.5f, 0.0f), new Vector2(316.4f, 36.9f));
 		setPosScale (rightTop, new Vector3 (211f, 18.2f, 0.0f), new Vector2(210.4f, 36.9f));
 	}
 	
 	/// <summary>
-	/// Two half-width columns at x ±158.2; centerBottom is put on the left, on top of leftBottom.
+	/// Two half-width columns at x ±158.2; centerBottom is put on the right, below centerTop.
 	/// </summary>
 	private void formatToTwoTwo(){
 		setPosScale (leftTop, new Vector3 (-158.2f, 17.8f, 0.0f), new Vector2(316.4f, 36.9f));
 		setPosScale (leftBottom, new Vector3 (-158.2f, -17.5f, 0.0f), new Vector2(316.4f, 36.9f));
 		setPosScale (centerTop, new Vector3 (158.2f, 17.8f, 0.0f), new Vector2(316.4f, 36.9f));
-		setPosScale (centerBottom, new Vector3 (-158.2f, -17.5f, 0.0f), new Vector2(316.4f, 36.9f));
+		setPosScale (centerBottom, new Vector3 (158.2f, -17.5f, 0.0f), new Vector2(316.4f, 36.9f));
 	}
 	
 	/// <summary>
