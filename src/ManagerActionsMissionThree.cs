@@ -30,6 +30,7 @@ public class ManagerActionsMissionThree : MonoBehaviour, SpawnListener {
 
 	private bool canShow = true;
 	private GameObject guideMessage;
+	private float timeDifficultyMessage;
 
 	private float secondsObjective = 300;
 
@@ -41,6 +42,7 @@ public class ManagerActionsMissionThree : MonoBehaviour, SpawnListener {
 
 	void Start () {
 		SpawnController.reference.setListener (this);
+		timeDifficultyMessage = timeDestroyMessage;
 	}
 
 	void Update () {
@@ -85,10 +87,21 @@ public class ManagerActionsMissionThree : MonoBehaviour, SpawnListener {
 		}
 
 		if (canShow) {
+			if(guideMessage != null) {
+				timeDestroyMessage -= Time.deltaTime;
+				if(timeDestroyMessage <= 0) {
+					GameObject.Destroy(guideMessage);
+					guideMessage = null;
+				}
+			}
 			// At countZombiesToDificulty kills (63 by default), which is below the 75 needed to
 			// finish, the scene damage and life factors are raised once.
 			if(SceneController.instance.stats.countDeadZoobies >= countZombiesToDificulty) {
+				if(guideMessage != null) {
+					GameObject.Destroy(guideMessage);
+				}
 				guideMessage = DIALOG_BOX.SHOW_GUIDE_DIALOG (TranslatorFactory.getTranslater().getTerm (termOfDificulty), null);
+				timeDestroyMessage = timeDifficultyMessage;
 				ConfigurationZombieScene.damageFactorScene = damageZombieFactorDificulty;
 				ConfigurationZombieScene.lifeFactorScene = lifeZombieFactorDificulty;
 				canShow = false;
