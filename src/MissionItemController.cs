@@ -76,6 +76,7 @@ public class MissionItemController : MonoBehaviour, GameDialogListener {
         missionImage.color = originalColorImage;
         completedTag.SetActive (false);
         blockMissionTag.SetActive (false);
+        blocked = false;
 
         // Stars
         star1.SetActive (false);
