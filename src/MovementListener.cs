@@ -76,6 +76,11 @@ public class MovementListener : IPersonMovementListener
 								// Difference between move and aim angles picks the walk clip, e.g.
 								// move 90 with aim 0 gives 90, so Walk_Right.
 								float aux = anglePMC - angleSC;
+								if (aux > 180) {
+										aux -= 360;
+								} else if (aux < -180) {
+										aux += 360;
+								}
 					
 					
 								if (aux > 45 && aux < 135) {
