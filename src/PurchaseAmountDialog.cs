@@ -181,7 +181,9 @@ public class PurchaseAmountDialog : GameDialog {
 
 	public void changeValueInputField(){
 
-		amountCounter = int.Parse(this.amount.text);
+		if(!int.TryParse(this.amount.text, out amountCounter)){
+			amountCounter = MIN_ELEMENTS;
+		}
 
 		if(amountCounter > MAX_ELEMENTS){
 			
