@@ -240,12 +240,14 @@ public class MetadataContainer
     {
         MetadataContainer data;
         
-        // A stored value that fails to deserialize returns null here, and the version check then
-        // throws.
+        // A stored value that fails to deserialize returns null here, and a fresh container is
+        // used instead.
         if (SGBD.internalExistsKey(CATEGORY_KEYS.MetaData, DataBaseKeys.META_DATA_KEY))
         {
             data = SGBD.internalReadObject<MetadataContainer>(CATEGORY_KEYS.MetaData, DataBaseKeys.META_DATA_KEY);
-            if (data.getVersionIDData() != MetadataContainer.GAME_VERSION_ID)
+            if (data == null)
+                data = new MetadataContainer();
+            else if (data.getVersionIDData() != MetadataContainer.GAME_VERSION_ID)
             {
                 WrongIDVersion.notificationAndClose();
             }
