@@ -34,6 +34,7 @@ public class ScaleEffectTrigger : MonoBehaviour {
 			if(alpha > 1 || alpha < 0){
 				if(isExecuteEffect == 1){
 					alpha = 1;
+					countTime = timeScale;
 					isExecuteEffect = -1;
 				}else{
 					alpha = 0;
