@@ -51,9 +51,9 @@ public class SliderMenuManager : MonoBehaviour
 
         if (!scrollAction)
         {
-            // Maps position to 0..1 for the scrollbar; when limitDown equals limitUp this divides
-            // by zero.
-            float valueScroll = (menuTranslate.anchoredPosition.y - limitUp) / (limitDown - limitUp);
+            // Maps position to 0..1 for the scrollbar; when limitDown equals limitUp the value is
+            // 0.
+            float valueScroll = (limitDown > limitUp) ? (menuTranslate.anchoredPosition.y - limitUp) / (limitDown - limitUp) : 0;
             scroll.value = valueScroll;
         }
     }
