@@ -236,9 +236,9 @@ public class SpawnController : MonoBehaviour
 
     public void dropItem(Vector3 pos, short indexItem)
     {
-        // Matches the trimmed item array; indexes are given for the full list and shift down one
-        // without a primary weapon.
-        if (WeaponReference.primaryWeaponReference == null)
+        // Matches the trimmed item array; indexes are given for the full list and those past the
+        // cartridge shift down one without a primary weapon.
+        if (WeaponReference.primaryWeaponReference == null && indexItem > indexPrimaryCartridgeItem)
         {
             indexItem -= 1;
         }
