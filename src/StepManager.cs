@@ -21,7 +21,7 @@ public abstract class StepManager : MonoBehaviour, GameDialogListener, BasicList
     private bool autoNextStep;
     private bool isShow;
     private bool isDelay;
-    private bool autoDestroy = true;
+    private bool autoDestroy = false;
     private float timeDestroy, countTimeGuide, countTimeDelay;
 
     private GameObject actualGuide;
