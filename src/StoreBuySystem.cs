@@ -265,8 +265,11 @@ public class StoreBuySystem
 					Fenvario.WeaponData.SAVE_WEAPON_DATA(getInfo(weaponName).getData(),false);
 					UserProfilerLoader.instance.saveUserProfile(profile,false);
 					this.updateInfo(weaponName);
-					// Unlike the other buy methods this has no null check on GoldSoundFX.instance.
-					GoldSoundFX.instance.playGoldSound();
+					// Like the other buy methods, the gold sound plays only when GoldSoundFX.instance exists.
+					if(GoldSoundFX.instance != null)
+					{
+						GoldSoundFX.instance.playGoldSound();
+					}
 					return true;
 				}
 				else
