@@ -148,6 +148,8 @@ public class StoreSubMenuObject : MonoBehaviour {
 			countFadeTime = timeFade;
 			iFadeOut = true;
 			setAlphaPercentageElement (1);
+		} else {
+			setEnableElements (false);
 		}
 	}
 
