@@ -93,6 +93,10 @@ public class SubMenuController : MonoBehaviour {
             disableMenu();
             selectSubMenu = ACHIEVEMENT_SUB_MENU.Stats;
             enableMenu();
+
+            if (StatsManager.instance != null){
+                StatsManager.instance.loadStats();
+            }
         }
     }
 
