@@ -171,11 +171,14 @@ public class TracePathWayPoint
 
   /// <summary>
   /// A negative ID means the zombie or player is not on a known waypoint; the zombie then heads for
-  /// the first linked waypoint of origin, which itself needs origin to be valid.
+  /// the first linked waypoint of origin, or for the destination (else waypoint 0) when origin is unknown.
   /// </summary>
   private int getTargetFromOriginAndDestination(int origin,int destination)
   {
-      if(destination < 0 || origin < 0)
+      if(origin < 0)
+          return destination < 0 ? 0 : destination;
+
+      if(destination < 0)
           return this.getWPContextByID(origin).getPossiblesPaths()[0].getID();
 
       return this.matrixPathsWP[origin,destination];
