@@ -119,6 +119,7 @@ public class TransitionMenu : MonoBehaviour {
         menuSelected = SELECTED_MENU.Config_Menu;
         // The banner is hidden immediately on leaving the main menu, while showing it on return is
         // deferred to the end of the slide.
+        showBannerAds = false;
         AdvertisingFactory.getInstance().getOperation().hideBanner();
     }
 
@@ -145,6 +146,9 @@ public class TransitionMenu : MonoBehaviour {
         from = mainMenu;
         to = achievementMenu;
         menuSelected = SELECTED_MENU.Achieviment_Menu;
+        deactivateFromMenu = false;
+        menuToActivateDeactivate = null;
+        showBannerAds = false;
         AdvertisingFactory.getInstance().getOperation().hideBanner();
     }
 
