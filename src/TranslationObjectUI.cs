@@ -29,6 +29,6 @@ public class TranslationObjectUI : MonoBehaviour
         }
 
         // With timeToTranslation at zero, the first frame clamps and moves straight to the target.
-        myTransform.anchoredPosition3D = Vector3.Lerp(fromOrigin, posToTranslation, countTime / timeToTranslation);
+        myTransform.anchoredPosition3D = Vector3.Lerp(fromOrigin, posToTranslation, timeToTranslation > 0f ? countTime / timeToTranslation : 1f);
     }
 }
