@@ -351,7 +351,10 @@ public class ZumbiController : MonoBehaviour, IShotable
 					float distance = Vector3.Distance(this.lastZombiePosition, this.transform.position);
 					if(distance <= areaVerifyBug && !contextZombie.visibleByCamera)
 					{
-						SpawnController.reference.removeZombieInScene();
+						if(accountsInSpawn && estadoZumbi != -1)
+						{
+							SpawnController.reference.removeZombieInScene();
+						}
 						Destroy(this.gameObject);
 						listener.destroyZombie();
 						listener = null;
@@ -512,7 +515,7 @@ public class ZumbiController : MonoBehaviour, IShotable
 					int valueDamage = (int) BulletList.listBulletReference.getValueListWhiteWeapon(hit.gameObject.tag);
 					valueDamage = gotShot? valueDamage:0;
 					this.contextZombie.life = this.contextZombie.life - valueDamage;
-					this.lifeBar.decLife(valueDamage);
+					if(this.lifeBar != null) this.lifeBar.decLife(valueDamage);
 					this.countTimeHitColor = 0;
 					this.myRenderer.material.color = hitMaterialColor;
 					this.isHitColor = true;
@@ -589,7 +592,7 @@ public class ZumbiController : MonoBehaviour, IShotable
 		lastPosition.y = myRigidbody.position.y;
 		lastPosition.z = myRigidbody.position.z;
 
-		Destroy(this.lifeBar.gameObject);
+		if(this.lifeBar != null) Destroy(this.lifeBar.gameObject);
 
         this.listener.getSoundSystem().playAudio(ZombieSoundsManager.ZOMBIE_SOUND_TYPE.DIE);
 	}
@@ -636,7 +639,10 @@ public class ZumbiController : MonoBehaviour, IShotable
 
 	public void selfDestruction ()
 	{
-		SpawnController.reference.removeZombieInScene ();
+		if(accountsInSpawn)
+		{
+			SpawnController.reference.removeZombieInScene ();
+		}
 		Destroy (this.gameObject);
 		listener.destroyZombie ();
 		listener = null;
@@ -674,7 +680,7 @@ public class ZumbiController : MonoBehaviour, IShotable
 		if (this.contextZombie.life > 1) {
 			value = gotShot? value:0;
 			this.contextZombie.life = this.contextZombie.life - value;
-			this.lifeBar.decLife(value);
+			if(this.lifeBar != null) this.lifeBar.decLife(value);
 			this.countTimeHitColor = 0;
 			this.myRenderer.material.color = hitMaterialColor;
 			this.isHitColor = true;
@@ -771,7 +777,7 @@ public class ZumbiController : MonoBehaviour, IShotable
 			damage = this.gotShot? damage:0;
 			this.contextZombie.life = this.contextZombie.life - damage;
 
-			this.lifeBar.decLife(damage);
+			if(this.lifeBar != null) this.lifeBar.decLife(damage);
 			this.countTimeHitColor = 0;
 			this.myRenderer.material.color = hitMaterialColor;
 			this.isHitColor = true;
@@ -792,7 +798,7 @@ public class ZumbiController : MonoBehaviour, IShotable
 	{
 		if (iAmAlive ()) {
 			contextZombie.life += value;
-			lifeBar.acrLife (value);
+			if(this.lifeBar != null) lifeBar.acrLife (value);
 			if (contextZombie.life > vida) {
 				contextZombie.life = vida;
 			}
