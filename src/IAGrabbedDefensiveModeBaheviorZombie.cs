@@ -439,6 +439,10 @@ public class IAGrabbedDefensiveModeBaheviorZombie : IIABehaviorZombie
         if (obj.gameObject.tag == "Player")
         {
             colliderWithPlayer = false;
+            if (lastOnStayObjectID == obj.gameObject.GetInstanceID())
+            {
+                resetOnCollisionStay(0);
+            }
         }
         else if (obj.gameObject.tag.Equals("DynamicBlock"))
         {

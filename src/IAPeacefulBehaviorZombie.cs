@@ -308,6 +308,8 @@ public class IAPeacefulBehaviorZombie : IIABehaviorZombie
 	{
 		if (obj.gameObject.tag == "Player") {
 			colliderWithPlayer = false;
+			if(lastOnStayObjectID == obj.gameObject.GetInstanceID())
+				resetOnCollisionStay(0);
 		}
 		else if(lastOnStayObjectID == obj.gameObject.GetInstanceID())
 			resetOnCollisionStay(0);
