@@ -508,6 +508,7 @@ public class IADefensiveModeBehaviorZombie : IIABehaviorZombie
                 // barrier.
                 ignoreCollisionObject(true);
                 idPath = wayPoint.getIDPath();
+                actualWayPointID = idPath;
                 acessPoint = wayPoint.getAcessPoint(idPath);
                 acessPoint.y = contextZombie.zombieTransform.position.y;
 

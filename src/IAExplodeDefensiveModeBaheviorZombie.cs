@@ -320,6 +320,7 @@ public class IAExplodeDefensiveModeBaheviorZombie : IIABehaviorZombie {
 			ignoreCollisionObject(true);
 			followBlock = true;
 			idPath = wayPoint.getIDPath();
+			actualWayPointID = idPath;
 			acessPoint = wayPoint.getAcessPoint(idPath);
 			acessPoint.y = contextZombie.zombieTransform.position.y;
 			target = wayPoint.getTargetPath(idPath);
