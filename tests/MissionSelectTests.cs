@@ -226,6 +226,25 @@ public class MissionSelectTests : GameTest
     }
 
     [Fact]
+    public void ACardLockedBeforeOpensOnceItsMissionIsConcluded()
+    {
+        UiTest.SaveWeapon(WEAPON_NAMES.Beretta, WEAPON_TYPE.Secundary, 13 * 5);
+        SelectScreen s = OpenIngrivilleMissions();
+        Assert.True(s.Box(1).blockMissionTag.activeSelf);
+        s.manager.back();
+        Engine.Frames(200);
+        UiTest.SaveConcluded(MissionTypes.INGRIVILLE_HISTORY_MISSION_ONE, 1);
+        UiTest.SaveConcluded(MissionTypes.INGRIVILLE_HISTORY_MISSION_TWO, 1);
+        s.ingriville.clickMap();
+        Engine.Frames(200);
+
+        s.Box(1).clickMission();
+        Assert.Null(Dialog());
+        Engine.Frames(150);
+        Assert.Equal("mission_loading", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
     public void MissionOpensOnlyAfterThePreviousIsConcluded()
     {
         UiTest.SaveConcluded(MissionTypes.INGRIVILLE_HISTORY_MISSION_ONE, 1);

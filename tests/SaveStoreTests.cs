@@ -60,4 +60,16 @@ public class SaveStoreTests : GameTest
         dialog.onClickButton1();
         Assert.True(Engine.QuitCalled);
     }
+
+    [Fact]
+    public void AnUnreadableSaveStartsFromAFreshContainer()
+    {
+        PlayerPrefs.SetString(MetaKey, "");   // what a failed serialization leaves
+        new GameObject("version", typeof(WrongIDVersion));
+
+        Assert.NotNull(SGBD.getMetadata());
+        Engine.Frame();
+        Assert.Null(Object.FindObjectOfType<GameDialog>());
+        Assert.False(Engine.QuitCalled);
+    }
 }

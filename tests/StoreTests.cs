@@ -462,6 +462,11 @@ public class StoreTests : GameTest
         d.changeValueInputField();
         Assert.Equal("3", d.amount.text);
         Assert.Equal((3 * price).ToString("N"), d.gold.text);
+
+        d.amount.text = "";                 // the field cleared to type a new amount
+        d.changeValueInputField();
+        Assert.Equal("0", d.amount.text);
+        Assert.Equal(0f.ToString("N"), d.gold.text);
     }
 
     [Fact]

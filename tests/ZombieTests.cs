@@ -123,6 +123,25 @@ public class ZombieTests : GameTest
     }
 
     [Fact]
+    public void AZombieWithoutALifeBarIsHurtAndDies()
+    {
+        KRound r = new KRound();
+        r.Spawner();
+        GameObject zombie = KZombie.Make(r, new Vector3(0, 0, 12), ZumbiController.behaviorZombie.Agressive);
+        ZumbiController z = zombie.GetComponent<ZumbiController>();
+        z.lifeBar = null;
+        Engine.Frame();
+
+        z.onHit(60, zombie.transform.position, Vector3.forward);
+        Assert.Equal(40f, z.getLife());
+        z.onHit(60, zombie.transform.position, Vector3.forward);
+        Assert.False(z.iAmAlive());
+        Assert.Equal(1, r.scene.stats.countDeadZoobies);
+        Assert.Equal(0f, r.spawn.getActualZombiesScene());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void FloydWarshallNextHopsFollowTheShortestPath()
     {
         WayPointContext a = KZombie.WayPoint(new Vector3(0, 0, 0)), b = KZombie.WayPoint(new Vector3(4, 0, 0)),
