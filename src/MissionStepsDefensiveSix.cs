@@ -127,12 +127,11 @@ public class MissionStepsDefensiveSix : StepManager
         float timePlayed = SceneController.instance.stats.timePlayed;
 
 
-        // Fewer than 2 intact barriers jumps straight to finalizeMission, which fails the mission
-        // unless primary objective 1 is already done.
+        // Fewer than 2 intact barriers fails the mission, whatever the objectives: step 5 shows
+        // failMessage, then step 6 runs missionFailed.
         if(countIntactsBarriers() < 2)
         {
-            // Setting step to 4 and then calling nextStep moves to 5 here; finalizeMission changes
-            // step itself, so its branch decides the result.
+            // Setting step to 4 and then calling nextStep moves to 5, the barrier failure step.
             step = 4;
             nextStep();
             alertZombiesSound.stopAudio(0.5f);
@@ -274,8 +273,7 @@ public class MissionStepsDefensiveSix : StepManager
         alertZombiesSound.stopAudio();
         backgroundSound.stopAudio();
         actionSound.stopAudio();
-        // The same objective check as the timer branch; barrier loss can reach this with the
-        // objective already done and still win.
+        // Reached only from the timer branches; the objective decides the result.
         if (MissionObjectives.instance.getFinishedPrimaryObjectives()[1])
         {
             checkObjectives();

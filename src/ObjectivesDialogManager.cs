@@ -24,8 +24,8 @@ public class ObjectivesDialogManager : MonoBehaviour
         // closing only resumes a pause the dialog itself was part of.
         canResume = !SceneController.instance.isPaused();
 
-        // Called only when the game is not paused, so it does not resume a pause that was already
-        // in place.
+        // resumeGame toggles, so on a running game this pauses it; an existing pause is left as
+        // it is.
         if (!SceneController.instance.isPaused())
         {
             SceneController.instance.resumeGame();

@@ -119,7 +119,8 @@ public class PersonMovementController : MonoBehaviour
 						
 		}
 		
-		// Grabbed players do not move; the grab branch holds until the listener allows a return.
+		// Grabbed players do not move; the grab branch also holds while canReturnNormal reports the
+		// push-back still running.
 		if (PushedButton.referenceButton.isGrabPlayer () || listener.canReturnNormal ()) {
 			listener.onGrabbed (PushedButton.referenceButton.getZombieGrabbed ());
 		} else {
