@@ -661,23 +661,22 @@ using Fenvario;
 			float objCenterRealDir = (colliderObj.bounds.center.x * rightDirection.x) + (colliderObj.bounds.center.z * rightDirection.z);
 			
 			float foward = 0.0f;
-			// Despite the name, this is the centre-to-corner distance of the bounds on XZ, used as
-			// the object's size.
-			float distanceFromObjToCollisionPoint = UtilsClass.euclidianDistanceIgnoreY(colliderObj.bounds.center, colliderObj.bounds.max);
+			// The centre-to-corner distance of the bounds on XZ, used as the object's size.
+			float objectSize = UtilsClass.euclidianDistanceIgnoreY(colliderObj.bounds.center, colliderObj.bounds.max);
 			
 			// Object size is clamped to the bounds, then padded by the zombie's width times
 			// diameter. For example, size 2.0 gives 0.98488 plus width times 1.5.
-			if(distanceFromObjToCollisionPoint < minDistanceBound){ 
+			if(objectSize < minDistanceBound){ 
 				
 				foward =  minDistanceBound + (contextZombie.myCollider.bounds.size.x*diameter);
 				
-			}else if(distanceFromObjToCollisionPoint > maxDistanceBound){
+			}else if(objectSize > maxDistanceBound){
 
 				foward =  maxDistanceBound + (contextZombie.myCollider.bounds.size.x*diameter);
 				
 			}else{ 
 				
-				foward = distanceFromObjToCollisionPoint + (contextZombie.myCollider.bounds.size.x*diameter);
+				foward = objectSize + (contextZombie.myCollider.bounds.size.x*diameter);
 			}
 			
 			//Angulo de colisão do objeto na direita.

@@ -131,8 +131,8 @@ public class MissionStepsMissionEight : StepManager
 
         this.auxTime = this.UPDATE_TIME;
 
-        // Despite its name this holds play time, so every band below is in seconds.
-        float countKill = SceneController.instance.stats.timePlayed;
+        // Every band below is in seconds of play time.
+        float timePlayed = SceneController.instance.stats.timePlayed;
 
         int intactBarriers = countIntactBarriers();
         // Fewer than 2 barriers sets step 4, so finalizeMission runs when the blocking fail dialog
@@ -158,46 +158,46 @@ public class MissionStepsMissionEight : StepManager
 
         // Each wave follows the pattern spawn, a 10 s stop, then a 20 s quiet message; the
         // boundaries overlap, so the earlier band takes the exact second.
-        if(UtilsClass.betweenComparision(0, 10, countKill) && auxByte != 1)
+        if(UtilsClass.betweenComparision(0, 10, timePlayed) && auxByte != 1)
         {
             auxByte = 1;
             this.disableSpawn();
         }
-        else if(UtilsClass.betweenComparision(10,70, countKill) && auxByte != 2)
+        else if(UtilsClass.betweenComparision(10,70, timePlayed) && auxByte != 2)
         {
             auxByte = 2;
             this.setNormalSpawn();
             this.showGuideDialog(wave1Message, false, timeToDestroyWave1Message);
             alertZombies.playAudio();
         }
-        else if(UtilsClass.betweenComparision(70, 80, countKill) && auxByte != 3)
+        else if(UtilsClass.betweenComparision(70, 80, timePlayed) && auxByte != 3)
         {
             auxByte = 3;
             this.disableSpawn();
         }
-        else if(UtilsClass.betweenComparision(80, 100, countKill) && auxByte != 4)
+        else if(UtilsClass.betweenComparision(80, 100, timePlayed) && auxByte != 4)
         {
             auxByte = 4;
             this.showGuideDialog(disable1SpawnMessage, false, timeToDestroyDisable1SpawnMessage);
         }
-        else if(UtilsClass.betweenComparision(100, 160, countKill) && auxByte != 5)
+        else if(UtilsClass.betweenComparision(100, 160, timePlayed) && auxByte != 5)
         {
             auxByte = 5;
             setHardSpawn();
             this.showGuideDialog(wave2Message, false, timeToDestroyWave2Message);
             alertZombies.playAudio();
         }
-        else if(UtilsClass.betweenComparision(160,170, countKill) && auxByte != 6)
+        else if(UtilsClass.betweenComparision(160,170, timePlayed) && auxByte != 6)
         {
             auxByte = 6;
             this.disableSpawn();
         }
-        else if(UtilsClass.betweenComparision(170, 190, countKill) && auxByte != 7)
+        else if(UtilsClass.betweenComparision(170, 190, timePlayed) && auxByte != 7)
         {
             auxByte = 7;
             this.showGuideDialog(disable2SpawnMessage, false, timeToDestroyDisable2SpawnMessage);
         }
-        else if (UtilsClass.betweenComparision(190, 250, countKill) && auxByte != 8)
+        else if (UtilsClass.betweenComparision(190, 250, timePlayed) && auxByte != 8)
         {
             auxByte = 8;
             this.setExpertSpawn();
@@ -206,36 +206,36 @@ public class MissionStepsMissionEight : StepManager
             alertZombies.playAudio();
             actionBackground.playAudio(this.FADE_TIME * 10);
         }
-        else if (UtilsClass.betweenComparision(250, 260, countKill) && auxByte != 9)
+        else if (UtilsClass.betweenComparision(250, 260, timePlayed) && auxByte != 9)
         {
             auxByte = 9;
             this.disableSpawn();
         }
-        else if (UtilsClass.betweenComparision(260, 280, countKill) && auxByte != 10)
+        else if (UtilsClass.betweenComparision(260, 280, timePlayed) && auxByte != 10)
         {
             auxByte = 10;
             this.showGuideDialog(disable3SpawnMessage, false, timeToDestroyDisable3SpawnMessage);
             ambientBackground.playAudio(this.FADE_TIME);
             actionBackground.stopAudio(this.FADE_TIME * 5);
         }
-        else if(UtilsClass.betweenComparision(280, 330, countKill) && auxByte != 11)
+        else if(UtilsClass.betweenComparision(280, 330, timePlayed) && auxByte != 11)
         {
             auxByte = 11;
             setHardSpawn();
             this.showGuideDialog(wave4Message, false, timeToDestroyWave4Message);
             alertZombies.playAudio();
         }
-        else if(UtilsClass.betweenComparision(330, 340, countKill) && auxByte != 12)
+        else if(UtilsClass.betweenComparision(330, 340, timePlayed) && auxByte != 12)
         {
             auxByte = 12;
             this.disableSpawn();
         }
-        else if (UtilsClass.betweenComparision(340, 360, countKill) && auxByte != 13)
+        else if (UtilsClass.betweenComparision(340, 360, timePlayed) && auxByte != 13)
         {
             auxByte = 13;
             this.showGuideDialog(disable4SpawnMessage, false, timeToDestroyDisable4SpawnMessage);
         }
-        else if (UtilsClass.betweenComparision(360, 410, countKill) && auxByte != 14)
+        else if (UtilsClass.betweenComparision(360, 410, timePlayed) && auxByte != 14)
         {
             auxByte = 14;
             this.setExpertSpawn();
@@ -244,19 +244,19 @@ public class MissionStepsMissionEight : StepManager
             alertZombies.playAudio();
             actionBackground.playAudio(this.FADE_TIME * 10);
         }
-        else if (UtilsClass.betweenComparision(410, 420, countKill) && auxByte != 15)
+        else if (UtilsClass.betweenComparision(410, 420, timePlayed) && auxByte != 15)
         {
             auxByte = 15;
             this.disableSpawn();
         }
-        else if (UtilsClass.betweenComparision(420, 440, countKill) && auxByte != 16)
+        else if (UtilsClass.betweenComparision(420, 440, timePlayed) && auxByte != 16)
         {
             auxByte = 16;
             this.showGuideDialog(disable5SpawnMessage, false, timeToDestroyDisable5SpawnMessage);
             ambientBackground.playAudio(this.FADE_TIME);
             actionBackground.stopAudio(this.FADE_TIME * 5);
         }
-        else if (UtilsClass.betweenComparision(440, 500, countKill) && auxByte != 17)
+        else if (UtilsClass.betweenComparision(440, 500, timePlayed) && auxByte != 17)
         {
             auxByte = 17;
             this.setImpossibleSpawn();
@@ -265,12 +265,12 @@ public class MissionStepsMissionEight : StepManager
             alertZombies.playAudio();
             actionBackground.playAudio(this.FADE_TIME * 10);
         }
-        else if (UtilsClass.betweenComparision(500, 520, countKill) && auxByte != 18)
+        else if (UtilsClass.betweenComparision(500, 520, timePlayed) && auxByte != 18)
         {
             auxByte = 18;
             this.disableSpawn();
         }
-        else if(UtilsClass.betweenComparision(520, 9999, countKill) && auxByte != 19)
+        else if(UtilsClass.betweenComparision(520, 9999, timePlayed) && auxByte != 19)
         {
             auxByte = 19;
             actionBackground.stopAudio(this.FADE_TIME * 5);
