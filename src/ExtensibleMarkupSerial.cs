@@ -10,7 +10,6 @@ using System.IO;
 /// </summary>
 public static class  ExtensibleMarkupSerial 
 {
-	private static XmlSerializer xmlInstance = null;	
 	private static Dictionary<Type, XmlSerializer> xmlInstances = new Dictionary<Type, XmlSerializer>();
 
 	public static object deSerialize(string content, Type t)
@@ -77,6 +76,7 @@ public static class  ExtensibleMarkupSerial
 	private static XmlSerializer getXml(Type t)
 	{
 		// Built once per requested type and kept for later calls with the same type.
+		XmlSerializer xmlInstance;
 		if(!xmlInstances.TryGetValue(t, out xmlInstance))
 		{
 			Type[] extraTypes = TypeRelation.getRelationTypes();
