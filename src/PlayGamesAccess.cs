@@ -679,7 +679,7 @@ public class PlayGamesAccess:ConflictDialogListener
 
 	private void finalizeSplashProcess()
 	{
-		Application.LoadLevelAsync(1);
+		Application.LoadLevelAsync((int)TagUtils.SceneIndexes.MAIN_MENU);
 
 	}
 
