@@ -66,14 +66,14 @@ public class MissioSevenBegin : MonoBehaviour
 					actionSound.playAudio (4f);
 					hasMessage2 = true;
 				}
+			}
 
-				// canResume makes the buttons and spawning come back only once, the first frame
-				// after the camera sweep ends.
-				if (!FollowTarget.instance.getIsFollow () && canResume) {
-					SceneController.instance.setVisibledButtons (true, true, true, true, true);
-					SpawnController.reference.setEnable (true);
-					canResume = false;
-				}
+			// canResume makes the buttons and spawning come back only once, the first frame
+			// after the camera sweep ends, whichever message is showing.
+			if (!FollowTarget.instance.getIsFollow () && canResume) {
+				SceneController.instance.setVisibledButtons (true, true, true, true, true);
+				SpawnController.reference.setEnable (true);
+				canResume = false;
 			}
 		} else if (initialBanner == null) {
 			actualDialog = DIALOG_BOX.SHOW_GUIDE_DIALOG (TranslatorFactory.getTranslater ().getTerm (message), null);
