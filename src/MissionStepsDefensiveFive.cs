@@ -121,13 +121,13 @@ public class MissionStepsDefensiveFive : StepManager
             {
                 auxByte = 1;
                 setSpawnNormal();
-                showGuideDialog(messageFirstHard, false, timeToDestroyMessageFirstHard);
-                alertZombieSound.playAudio(0.5f);
             }
             else if (UtilsClass.betweenComparision(60.0f, 110.0f, actualTime) && auxByte != 2)
             {
                 auxByte = 2;
                 setSpawnHard();
+                showGuideDialog(messageFirstHard, false, timeToDestroyMessageFirstHard);
+                alertZombieSound.playAudio(0.5f);
             }
             else if (UtilsClass.betweenComparision(110.0f, 160.0f, actualTime) && auxByte != 3)
             {

@@ -318,6 +318,71 @@ public class MissionStepsTests : GameTest
         Assert.Empty(Engine.Exceptions);
     }
 
+    [Fact]
+    public void MissionFiveWarnsOfTheFirstHardWaveWhenItComes()
+    {
+        StepLevel level = new StepLevel(GAME_MODE.DEFENSIVE, MissionTypes.INGRIVILLE_DEFENSIVE_MISSION_FIVE, 400);
+        MissionStepsDefensiveFive mission = level.Add<MissionStepsDefensiveFive>("Steps");
+        mission.beginMessage = mission.messageFirstExpert = mission.messageQuiet = mission.messageArrived = StepLevel.Terms(1);
+        mission.messageCompleted = mission.messageFail = mission.messageBarrierDestroyed = StepLevel.Terms(1);
+        mission.messageFirstHard = new[] { TRANSLATABLE_TERMS.Yes };
+        mission.backgroundSound = level.Sound("Background");
+        mission.actionSound = level.Sound("Action");
+        mission.alertZombieSound = level.Sound("Alert");
+        mission.barrierBottom = level.Add("Bottom");
+        mission.barrierLeft = level.Add("Left");
+        mission.barrierRight = level.Add("Right");
+        level.Wake();
+        level.StartTrigger();
+
+        StepLevel.Seconds(15.5f);                       // begin message, 10 s of grace: the normal wave
+        Assert.Equal(3, Step(mission));
+        Assert.Equal(17f, level.spawn.getMaxZombiesScene());
+        Assert.Equal(0, StepLevel.Open<GuideDialog>());
+        StepLevel.Seconds(51);                          // past 60 s played: the first hard wave, announced
+        Assert.Equal(19f, level.spawn.getMaxZombiesScene());
+        Assert.Equal(T(TRANSLATABLE_TERMS.Yes), Object.FindObjectOfType<GuideDialog>().dialogText.text);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void MissionSevenOpeningGivesBackButtonsAndSpawningWhenThePanOutlastsItsFirstMessage()
+    {
+        StepLevel level = new StepLevel(GAME_MODE.HISTORY, MissionTypes.INGRIVILLE_HISTORY_MISSION_SEVEN, 0);
+        MissioSevenBegin begin = level.Add<MissioSevenBegin>("Begin");
+        begin.initialBanner = level.Add("Banner");
+        begin.message = begin.message2 = TRANSLATABLE_TERMS.Yes;
+        begin.target = level.Add("Target").transform;
+        begin.target.position = new Vector3(0, 0, 20);
+        begin.stayTime = 6;                             // 0.5 s there, 6 s stay, 0.5 s back: past the first 5 s message
+        GameObject zombie = level.Add("Zombie", typeof(BoxCollider));
+        zombie.SetActive(false);
+        zombie.AddComponent<ZumbiController>();
+        begin.zombie = zombie.GetComponent<Collider>();
+        begin.limitation1 = level.Add("Limit1", typeof(BoxCollider)).GetComponent<Collider>();
+        begin.limitation2 = level.Add("Limit2", typeof(BoxCollider)).GetComponent<Collider>();
+        begin.surpriseSound = level.Sound("Surprise");
+        begin.alertZombieSound = level.Sound("Alert");
+        begin.actionSound = level.Sound("Action");
+        begin.backgroundSound = level.Sound("Background");
+        level.Wake();
+        level.scene.setVisibledButtons(false, false, false, false, false);
+        level.spawn.setEnable(false);
+
+        Object.Destroy(begin.initialBanner);
+        StepLevel.Seconds(5.5f);                        // the second message is up, the pan goes on
+        Assert.True(FollowTarget.instance.getIsFollow());
+        Assert.False(level.spawn.enableSpawn);
+        StepLevel.Seconds(2.5f);
+        Assert.False(FollowTarget.instance.getIsFollow());
+        Assert.True(level.spawn.enableSpawn);
+        Assert.True(level.scene.moveAnalog.activeSelf);
+        StepLevel.Seconds(3);                           // the second message ends the sequence
+        Assert.True(begin == null);
+        Assert.Equal(0, StepLevel.Open<GuideDialog>());
+        Assert.Empty(Engine.Exceptions);
+    }
+
     static GameObject NextStepTrigger(StepLevel level)
     {
         GameObject go = StepLevel.Trigger<TriggerManager>("Player", "StepManagerNextStep", true).gameObject;
