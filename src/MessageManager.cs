@@ -49,6 +49,8 @@ public class MessageManager : MonoBehaviour {
 		Destroy (this.gameObject);
 		if (listener != null) {
 			listener.messageReturnType (MESSAGE_RETURN.NO_READ, updated);
+		} else if (updated) {
+			MessageSystemService.saveData();
 		}
 	}
 
@@ -70,8 +72,11 @@ public class MessageManager : MonoBehaviour {
 			updated = true;
 		}
 		Destroy (this.gameObject);
+		// Without a listener, the changed read state is saved through the message service.
 		if (listener != null) {
 			listener.messageReturnType (MESSAGE_RETURN.CLOSED, updated);
-		} 
+		} else if (updated) {
+			MessageSystemService.saveData();
+		}
 	}
 }

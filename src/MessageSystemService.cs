@@ -9,8 +9,8 @@ public static class MessageSystemService
 {
 
     /// <summary>
-    /// Stays null until a load succeeds; every public method except showMessage loads it on demand
-    /// before use.
+    /// Stays null until a load succeeds; every public method except showMessage and saveData loads
+    /// it on demand before use.
     /// </summary>
     private static MessageListData data;
     public static readonly int limitMessages = 20;
@@ -148,6 +148,18 @@ public static class MessageSystemService
 
 
         return nodeAdd;
+    }
+
+    /// <summary>
+    /// Grava no disco a lista de mensagens, como o estado de leitura mudado numa mensagem mostrada
+    /// sem a lista
+    /// </summary>
+    public static void saveData()
+    {
+        if (MessageSystemService.data != null)
+        {
+            MessageSystemService.data.saveData();
+        }
     }
 
     /// <summary>

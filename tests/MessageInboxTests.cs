@@ -194,6 +194,23 @@ public class MessageInboxTests : GameTest
     }
 
     [Fact]
+    public void MessageShownWithoutTheListSavesItsReadState()
+    {
+        Post("a");
+        LinkedListNode<MessageData> b = Post("b", true);
+        Engine.Frame();
+        Object.FindObjectOfType<MessageManager>().close();
+        Engine.Frame();
+        Assert.Equal(new[] { "a", "br" }, Stored());
+
+        MessageSystemService.showMessage(b);
+        Engine.Frame();
+        Object.FindObjectOfType<MessageManager>().closeWithNoRead();
+        Engine.Frame();
+        Assert.Equal(new[] { "a", "b" }, Stored());
+    }
+
+    [Fact]
     public void MessagePostedAfterTheEmptyInboxWasOpenedIsKeptAndShown()
     {
         MessageSystemMainMenu badge = Badge();
