@@ -130,7 +130,7 @@ public static class UtilsClass {
 	public static Vector3 createRightFromTwoVectors(Vector3 from, Vector3 to){
 		float angle = getAngleXZ (from, to);
 		angle *= 0.0174532925f;
-		return new Vector3 (Mathf.Cos (angle), 0f, Mathf.Sin (angle));
+		return new Vector3 (Mathf.Cos (angle), 0f, -Mathf.Sin (angle));
 	}
 
 
