@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public enum ButtonClickSoundType { TAP, MONEY};
-
 /// <summary>
 /// Gives static access to one tap sound and one money sound; each instance registers itself by its
 /// type on Awake.

@@ -4,5 +4,5 @@ using UnityEngine;
 /// Which sound a button plays when clicked.
 /// </summary>
 public enum ButtonClickSoundType {
-	TAP_CLICK, MONEY
+	TAP, MONEY
 }

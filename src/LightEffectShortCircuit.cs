@@ -1,7 +1,5 @@
 using UnityEngine;
 
-enum LIGHT_SHORT_CIRCUIT_STAGES { Disabled, First_enabled, Fast_disabled, Second_enabled };
-
 /// <summary>
 /// Mostly dark light that sparks twice every cycle, with light and particles together, and plays
 /// its sound between the two flashes.

@@ -1,12 +1,5 @@
 using UnityEngine;
 
-public enum SpawnModes
-{
-    StaticPoints = 0,
-    PlayerPoints = 1,
-    RandomPoints = 2    
-}
-
 /// <summary>
 /// Keeps the zombie count between the min and max limits and draws zombies and dropped items by
 /// weighted chance.
